@@ -4,9 +4,14 @@ using System.Text;
 using System.Collections;
 using System.Threading;
 using System.Collections.Generic;
+using NLDP.COMMON.Structure;
+using NLDP.PROTOCOL;
+using PlatForm;
 
 namespace LANNOTRA
 {
+    using Utility = global::Utility.Utility;
+
     public static class Document
     {
         static string configPath = Platform.GetAppPath() + "\\system\\config.ini"; 
@@ -1149,6 +1154,7 @@ namespace LANNOTRA
                                         ins.SlotStatus = AutoConfig.SLOTOK;
                                     // Each slot is reported as soon as it is done, including slots
                                     // with no ID in the file.
+                                    configArr[slot] = ins;
                                     EventCenter.OnAutoConfig(slot, ins);
                                 }
                                 catch (Exception e)
@@ -1274,7 +1280,7 @@ namespace LANNOTRA
                 }
                 // An exception while writing is raised as an event and not rethrown, so callers
                 // see no failure.
-                ini.Save(file);
+                ini.Save(autoConfigPath + file);
             }
             catch (Exception e)
             {

@@ -1,0 +1,245 @@
+// Stand-in for the I/O modules on the serial line (a device simulator), not a real module.
+// It opens the other end of a pseudo-terminal and answers the DCON commands that the program's
+// protocol classes send, for each configured module, from the module's state: what is written
+// is read back. Run: Simulator <pty> [AA=ID ...] [--slots slots.ini]
+// AA is a module's hex address on the line; with --slots the line is the controller's slot bus
+// and the module in the selected slot answers (slots.ini is the Platform stand-in's file).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+
+namespace Simulator
+{
+    /// <summary>
+    /// One serial line with the modules on it.
+    /// </summary>
+    public class Line
+    {
+        public readonly Dictionary<int, SimModule> Modules = new Dictionary<int, SimModule>();
+        readonly string ptyPath;
+        readonly string slotsFile;
+        readonly Dictionary<int, SimModule> slotModules = new Dictionary<int, SimModule>();
+        FileStream stream;
+        volatile bool running;
+
+        public Line(string ptyPath, string slotsFile)
+        {
+            this.ptyPath = ptyPath;
+            this.slotsFile = slotsFile;
+        }
+
+        public SimModule Add(int address, string id)
+        {
+            SimModule m = SimModule.Create(id);
+            m.Address = address;
+            Modules[address] = m;
+            return m;
+        }
+
+        /// <summary>
+        /// The module in a slot of slots.ini (created on first use), or null.
+        /// </summary>
+        public SimModule Slot(int slot)
+        {
+            string id = ReadSlots("S" + slot);
+            if (id == null) return null;
+            SimModule m;
+            if (!slotModules.TryGetValue(slot, out m) || m.ID != id)
+            {
+                m = SimModule.Create(id);
+                m.Address = 0;
+                slotModules[slot] = m;
+            }
+            return m;
+        }
+
+        string ReadSlots(string key)
+        {
+            if (slotsFile == null || !File.Exists(slotsFile)) return null;
+            foreach (string line in File.ReadAllLines(slotsFile))
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0 && line.Substring(0, eq).Trim() == key) return line.Substring(eq + 1).Trim();
+            }
+            return null;
+        }
+
+        public void Start()
+        {
+            stream = new FileStream(ptyPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            running = true;
+            Thread t = new Thread(Run);
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        public void Stop()
+        {
+            running = false;
+            try { stream.Close(); } catch (Exception) { }
+        }
+
+        void Run()
+        {
+            StringBuilder sb = new StringBuilder();
+            while (running)
+            {
+                int b;
+                try { b = stream.ReadByte(); }
+                catch (Exception) { break; }
+                if (b < 0) { Thread.Sleep(10); continue; }
+                if (b != '\r') { sb.Append((char)b); continue; }
+                string reply = Handle(sb.ToString());
+                sb.Length = 0;
+                if (reply == null) continue;
+                byte[] bytes = Encoding.ASCII.GetBytes(reply + "\r");
+                try { stream.Write(bytes, 0, bytes.Length); stream.Flush(); }
+                catch (Exception) { break; }
+            }
+        }
+
+        /// <summary>
+        /// The reply (checksum included, no CR) to one command line, or null for none.
+        /// </summary>
+        public string Handle(string text)
+        {
+            lock (this)
+            {
+                if (text.Length < 3) return null;
+                List<SimModule> targets = new List<SimModule>();
+                if (slotsFile != null)
+                {
+                    string selected = ReadSlots("SELECTED");
+                    SimModule m = selected == null ? null : Slot(Convert.ToInt32(selected));
+                    if (m != null) targets.Add(m);
+                }
+                else if (text.StartsWith("~**"))
+                    targets.AddRange(Modules.Values);
+                else
+                {
+                    int address;
+                    SimModule m;
+                    if (int.TryParse(text.Substring(1, 2), System.Globalization.NumberStyles.HexNumber, null, out address)
+                        && Modules.TryGetValue(address, out m))
+                        targets.Add(m);
+                }
+                string reply = null;
+                foreach (SimModule m in targets)
+                {
+                    string cmd = text;
+                    if (m.Checksum)
+                    {
+                        if (cmd.Length < 5 || Checksum(cmd.Substring(0, cmd.Length - 2)) != cmd.Substring(cmd.Length - 2).ToUpper())
+                            continue;
+                        cmd = cmd.Substring(0, cmd.Length - 2);
+                    }
+                    int before = m.Address;
+                    string r = m.Answer(cmd);
+                    if (m.Address != before && slotsFile == null)
+                    {
+                        Modules.Remove(before);
+                        Modules[m.Address] = m;
+                    }
+                    if (r != null && !cmd.StartsWith("~**"))
+                        reply = m.Checksum ? r + Checksum(r) : r;
+                }
+                // On the slot bus, the module answers from the address it was asked at.
+                if (slotsFile != null && reply != null && reply.Length >= 3 && (reply[0] == '!' || reply[0] == '?') && !text.StartsWith("%"))
+                    reply = reply[0] + text.Substring(1, 2) + reply.Substring(3);
+                return reply;
+            }
+        }
+
+        public static string Checksum(string text)
+        {
+            return String.Format("{0:X2}", text.Sum(c => (int)c) & 0xFF);
+        }
+
+        public static void Main(string[] args)
+        {
+            string slots = null;
+            int i = Array.IndexOf(args, "--slots");
+            if (i >= 0) slots = args[i + 1];
+            Line line = new Line(args[0], slots);
+            foreach (string a in args.Skip(1).Where(a => a.Contains("=")))
+            {
+                string[] kv = a.Split('=');
+                line.Add(Convert.ToInt32(kv[0], 16), kv[1]);
+            }
+            line.Start();
+            Console.WriteLine("Simulator on " + args[0] + ": " + string.Join(", ", line.Modules.Select(m => m.Key.ToString("X2") + "=" + m.Value.ID)) + (slots != null ? " slots " + slots : ""));
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+
+    /// <summary>
+    /// A module's common state and the commands that every module answers: name, firmware and
+    /// configuration. Module families derive from it and answer their own commands first.
+    /// </summary>
+    public class SimModule
+    {
+        public string ID;
+        public string Firmware = "A100";
+        public int Address;
+        public int TypeCode = 0x40;
+        public int Baud = 10;
+        public int Mode;            // parity/stop bits: 0 N81, 1 N82, 2 E81, 3 O81
+        public int DataFormat;      // bit 6: checksum
+        public int DelayTime;
+
+        public bool Checksum { get { return (DataFormat & 0x40) != 0; } }
+
+        protected string AA { get { return Address.ToString("X2"); } }
+
+        /// <summary>
+        /// A module of the family whose class says it serves the ID (a static Serves(string)),
+        /// or a module with the common commands only.
+        /// </summary>
+        public static SimModule Create(string id)
+        {
+            foreach (Type t in typeof(SimModule).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(SimModule))))
+            {
+                var serves = t.GetMethod("Serves");
+                if (serves != null && (bool)serves.Invoke(null, new object[] { id }))
+                {
+                    SimModule m = (SimModule)Activator.CreateInstance(t);
+                    m.ID = id;
+                    return m;
+                }
+            }
+            return new SimModule { ID = id };
+        }
+
+        /// <summary>
+        /// The reply (no checksum, no CR) to a command addressed to this module, or null.
+        /// </summary>
+        public virtual string Answer(string cmd)
+        {
+            string body = cmd.Substring(3);
+            switch (cmd[0])
+            {
+                case '$':
+                    if (body == "M") return "!" + AA + ID;
+                    if (body == "F") return "!" + AA + Firmware;
+                    if (body == "2") return "!" + AA + TypeCode.ToString("X2") + (Baud + (Mode << 6)).ToString("X2") + DataFormat.ToString("X2");
+                    break;
+                case '%':
+                    if (body.Length == 8)
+                    {
+                        Address = Convert.ToInt32(body.Substring(0, 2), 16);
+                        TypeCode = Convert.ToInt32(body.Substring(2, 2), 16);
+                        int cc = Convert.ToInt32(body.Substring(4, 2), 16);
+                        Baud = cc & 0x3F;
+                        Mode = cc >> 6;
+                        DataFormat = Convert.ToInt32(body.Substring(6, 2), 16);
+                        return "!" + AA;
+                    }
+                    break;
+            }
+            return "?" + AA;
+        }
+    }
+}
