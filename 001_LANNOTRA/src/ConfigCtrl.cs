@@ -683,6 +683,57 @@ namespace LANNOTRA
             }
         }
 
+        /// <summary>
+        /// The counterpart of SaveUILanguage: sets the texts of the same controls from the
+        /// module's language file in the configured language.
+        /// </summary>
+        public void LoadUILanguage(Control.ControlCollection parentControls)
+        {
+            ArrayList aKeys = new ArrayList();
+            ArrayList aValues = new ArrayList();
+            ArrayList languages = new ArrayList();
+            int current = -1;
+            try
+            {
+                Document.LoadLanguageList(ref languages, ref current);
+                string language = current >= 0 ? (string)languages[current] : "";
+                if (!Document.LoadLanguage(gIO.module.ID, language, ref aKeys, ref aValues)) return;
+
+                for (int i = 0; i < parentControls.Count; i++)
+                {
+                    Control objCtrl = parentControls[i];
+                    if (objCtrl is ComboBox || objCtrl is TextBox || objCtrl is ListBox) continue;
+
+                    if (objCtrl is TabControl)
+                    {
+                        foreach (TabPage objPage in ((TabControl)objCtrl).TabPages)
+                        {
+                            SetUIText(objPage, aKeys, aValues);
+                            foreach (Control objTabCtrlCtrl in objPage.Controls)
+                            {
+                                if (objTabCtrlCtrl is ComboBox || objTabCtrlCtrl is TextBox || objTabCtrlCtrl is NumericUpDown || objTabCtrlCtrl is ListBox) continue;
+                                SetUIText(objTabCtrlCtrl, aKeys, aValues);
+                            }
+                        }
+                    }
+                    else SetUIText(objCtrl, aKeys, aValues);
+                }
+            }
+            catch (Exception ex)
+            {
+                EventCenter.Raise(ex.Message, "Exception at LoadUILanguage");
+            }
+        }
+
+        /// <summary>
+        /// A key with no text in the language file reads as "0" and leaves the text as it is.
+        /// </summary>
+        private static void SetUIText(Control objCtrl, ArrayList aKeys, ArrayList aValues)
+        {
+            int k = aKeys.IndexOf(objCtrl.Name);
+            if (k >= 0 && (string)aValues[k] != "0") objCtrl.Text = (string)aValues[k];
+        }
+
         public byte CProtocol
         {
             get { return (byte)gIO.useProtocol; }

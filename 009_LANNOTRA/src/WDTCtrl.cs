@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
+using NLDP.COMMON.Structure;
+using NLDP.PROTOCOL;
 
 namespace LANNOTRA
 {

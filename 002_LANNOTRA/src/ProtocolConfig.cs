@@ -1,0 +1,116 @@
+using System;
+
+namespace LANNOTRA
+{
+    /// <summary>
+    /// Configuration commands of a module (DCON): address, type code, baud rate and framing,
+    /// checksum and data format, protocol and response delay.
+    /// </summary>
+    public static partial class Protocol
+    {
+        /// <summary>
+        /// Reads the configuration ($AA2, reply !AATTCCFF).
+        /// </summary>
+        public static short GetModuleConfig(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, ref byte typeCode, ref byte config, ref byte dataFormat)
+        {
+            string data = string.Empty;
+            short status = Exec(io, ref debug, "$" + Addr(io) + "2", ref data);
+            if (status != IOAPI.NoError) return status;
+            if (data.Length < 6) return IOAPI.InvalidReply;
+            typeCode = Convert.ToByte(data.Substring(0, 2), 16);
+            config = Convert.ToByte(data.Substring(2, 2), 16);
+            dataFormat = Convert.ToByte(data.Substring(4, 2), 16);
+            return status;
+        }
+
+        /// <summary>
+        /// Reads the type code ($AA2).
+        /// </summary>
+        public static short GetModuleTypeCode(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, ref byte typeCode)
+        {
+            byte config = 0, dataFormat = 0;
+            return GetModuleConfig(io, ref debug, ref typeCode, ref config, ref dataFormat);
+        }
+
+        /// <summary>
+        /// Writes the configuration (%AANNTTCCFF, reply !NN); the CIO then follows the module's
+        /// new address, baud rate and checksum.
+        /// </summary>
+        public static short SetModuleConfig(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte address, byte typeCode, byte config, byte dataFormat)
+        {
+            short status = Exec(io, ref debug, "%" + Addr(io) + String.Format("{0:X2}{1:X2}{2:X2}{3:X2}", address, typeCode, config, dataFormat));
+            if (status == IOAPI.NoError)
+            {
+                io.netAddress = address;
+                io.useBaudrate = (short)(config & 0x3F);
+                io.useChecksum = (short)((dataFormat & 0x40) >> 6);
+            }
+            return status;
+        }
+
+        /// <summary>
+        /// Sets the type code, keeping the rest of the configuration.
+        /// </summary>
+        public static short SetModuleTypeCode(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte typeCode)
+        {
+            byte tt = 0, config = 0, dataFormat = 0;
+            short status = GetModuleConfig(io, ref debug, ref tt, ref config, ref dataFormat);
+            if (status != IOAPI.NoError) return status;
+            return SetModuleConfig(io, ref debug, (byte)io.netAddress, typeCode, config, dataFormat);
+        }
+
+        /// <summary>
+        /// Sets the baud rate index, the parity code (0 none, 1 odd, 2 even) and the protocol.
+        /// </summary>
+        public static short SetCommunicationPara(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte baudrate, byte parity, byte protocol)
+        {
+            byte tt = 0, config = 0, dataFormat = 0;
+            short status = GetModuleConfig(io, ref debug, ref tt, ref config, ref dataFormat);
+            if (status != IOAPI.NoError) return status;
+            byte mode = (byte)(parity == 1 ? 3 : parity == 2 ? 2 : 0);
+            status = SetModuleConfig(io, ref debug, (byte)io.netAddress, tt, (byte)(baudrate + (mode << 6)), dataFormat);
+            if (status != IOAPI.NoError) return status;
+            return SetModuleProtocol(io, ref debug, protocol);
+        }
+
+        /// <summary>
+        /// Sets the module's address, keeping the rest of the configuration.
+        /// </summary>
+        public static short SetModbusAddress(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte address)
+        {
+            byte tt = 0, config = 0, dataFormat = 0;
+            short status = GetModuleConfig(io, ref debug, ref tt, ref config, ref dataFormat);
+            if (status != IOAPI.NoError) return status;
+            return SetModuleConfig(io, ref debug, address, tt, config, dataFormat);
+        }
+
+        /// <summary>
+        /// Sets the protocol ($AAPN: 0 DCON, 1 Modbus RTU).
+        /// </summary>
+        public static short SetModuleProtocol(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte protocol)
+        {
+            short status = Exec(io, ref debug, "$" + Addr(io) + "P" + protocol);
+            if (status == IOAPI.NoError) io.useProtocol = protocol;
+            return status;
+        }
+
+        /// <summary>
+        /// Reads the response delay in ms (~AARD, reply !AAVV).
+        /// </summary>
+        public static short GetResponseDelayTime(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, ref short delayTime)
+        {
+            string data = string.Empty;
+            short status = Exec(io, ref debug, "~" + Addr(io) + "RD", ref data);
+            if (status == IOAPI.NoError) delayTime = Convert.ToInt16(data, 16);
+            return status;
+        }
+
+        /// <summary>
+        /// Sets the response delay in ms (~AARDVV).
+        /// </summary>
+        public static short SetResponseDelayTime(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, short delayTime)
+        {
+            return Exec(io, ref debug, "~" + Addr(io) + "RD" + String.Format("{0:X2}", delayTime));
+        }
+    }
+}
