@@ -826,9 +826,8 @@ namespace LANNOTRA
                  {
                      ID = line;
                      ini.ReadINI("Slot" + slot.ToString(), "TOTAL", "0", ref line);
-                     // TOTAL is read as decimal here. A file written by SaveSlotAutoConfigCmd
-                     // stores it as hex, so "10" is taken as 10 rather than 16.
-                     total = Convert.ToInt16(line);
+                     // TOTAL is read as hex, as SaveSlotAutoConfigCmd writes it: "10" is 16.
+                     total = Convert.ToInt16(line, 16);
                      for (int i = 0; i < total; i++)
                      {
                          ini.ReadINI("Slot" + slot.ToString(), "C"+String.Format("{0:X2}", i), "0", ref line);

@@ -145,8 +145,9 @@ namespace LANNOTRA
             }
             if (status == NoError && (response.StartsWith("!") || response.StartsWith("?")) && cmd.Length >= 3)
             {
-                // A configuration command (%AANN...) is answered from the new address NN.
-                string address = cmd.StartsWith("%") && cmd.Length >= 5 ? cmd.Substring(3, 2) : cmd.Substring(1, 2);
+                // A configuration command (%AANN...) is answered from the new address NN; its "?"
+                // reply comes from the old address AA.
+                string address = cmd.StartsWith("%") && cmd.Length >= 5 && response.StartsWith("!") ? cmd.Substring(3, 2) : cmd.Substring(1, 2);
                 if (response.Length < 3 || String.Compare(response.Substring(1, 2), address, true) != 0)
                     status = AddressError;
             }

@@ -287,9 +287,9 @@ namespace LANNOTRA
 
                         string prev = Source[j - 1];
                         string[] prevData = prev.Split(type);
-                        // Stop shifting once the held record's key is greater than the previous
-                        // one. For keys 3,1,2 the result is 1,2,3.
-                        if (Convert.ToSingle(tmpData[index]) > Convert.ToSingle(prevData[index]))
+                        // Stop shifting once the held record's key is not smaller than the
+                        // previous one. For keys 3,1,2 the result is 1,2,3.
+                        if (Convert.ToSingle(tmpData[index]) >= Convert.ToSingle(prevData[index]))
                             break;
                         Source[j] = Source[j - 1];
                     }
@@ -308,9 +308,9 @@ namespace LANNOTRA
                         string prev = Source[j - 1];
                         string[] prevData = prev.Split(type);
 
-                        // Stop shifting once the held record's key is smaller than the previous
-                        // one. For keys 3,1,2 the result is 3,2,1.
-                        if (Convert.ToSingle(tmpData[index]) < Convert.ToSingle(prevData[index]))
+                        // Stop shifting once the held record's key is not greater than the
+                        // previous one. For keys 3,1,2 the result is 3,2,1.
+                        if (Convert.ToSingle(tmpData[index]) <= Convert.ToSingle(prevData[index]))
                             break;
                         Source[j] = Source[j - 1];
                     }
