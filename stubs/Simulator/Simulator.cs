@@ -23,6 +23,9 @@ namespace Simulator
         readonly string slotsFile;
         readonly Dictionary<int, SimModule> slotModules = new Dictionary<int, SimModule>();
         FileStream stream;
+        // Replies go out on a stream of their own: Mono's FileStream shares one buffer between
+        // reads and writes and would send the bytes just read back ahead of a short reply.
+        FileStream writer;
         volatile bool running;
 
         public Line(string ptyPath, string slotsFile)
@@ -69,7 +72,8 @@ namespace Simulator
 
         public void Start()
         {
-            stream = new FileStream(ptyPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            stream = new FileStream(ptyPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            writer = new FileStream(ptyPath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             running = true;
             Thread t = new Thread(Run);
             t.IsBackground = true;
@@ -79,7 +83,7 @@ namespace Simulator
         public void Stop()
         {
             running = false;
-            try { stream.Close(); } catch (Exception) { }
+            try { stream.Close(); writer.Close(); } catch (Exception) { }
         }
 
         void Run()
@@ -96,7 +100,7 @@ namespace Simulator
                 sb.Length = 0;
                 if (reply == null) continue;
                 byte[] bytes = Encoding.ASCII.GetBytes(reply + "\r");
-                try { stream.Write(bytes, 0, bytes.Length); stream.Flush(); }
+                try { writer.Write(bytes, 0, bytes.Length); writer.Flush(); }
                 catch (Exception) { break; }
             }
         }
