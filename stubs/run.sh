@@ -2,7 +2,7 @@
 # Stand-in run on this machine (no modules, no controller): builds the program, joins its COM1
 # (modules on the line) and COM0 (the controller's slot bus) through socat to the module
 # simulator, and starts the program with the serial shim, under xvfb-run when there is no
-# display. Arguments go to the program: [address | sSLOT] [plug-in class] [-offline file].
+# display (with matchbox-window-manager). Arguments go to the program: [address | sSLOT] [plug-in class] [-offline file].
 # SIM sets the simulated modules on COM1 (hex address=ID); slots.ini in the program's folder
 # sets the modules in the slots.
 set -e
@@ -22,4 +22,6 @@ sim="$root/stubs/Simulator/bin/Debug/net48/Simulator.exe"
 mono "$sim" COM1.sim $SIM &
 mono "$sim" COM0.sim --slots slots.ini &
 export MONO_IOMAP=all LD_PRELOAD="$root/stubs/ptyshim.so"
-if [ -n "$DISPLAY" ]; then mono LANNOTRA.exe "$@"; else xvfb-run -a mono LANNOTRA.exe "$@"; fi
+# Under Xvfb a window manager activates the window (the windows start their monitor then).
+if [ -n "$DISPLAY" ]; then mono LANNOTRA.exe "$@"
+else xvfb-run -a -s "-screen 0 1280x1024x24" sh -c 'matchbox-window-manager -use_titlebar no & exec mono LANNOTRA.exe "$@"' sh "$@"; fi
