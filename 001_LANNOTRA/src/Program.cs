@@ -73,6 +73,7 @@ namespace LANNOTRA
                 EventCenter.Raise("No module answers at " + target + " on COM" + io.usePort, "No such module");
                 return null;
             }
+            else IOAPI.InterfaceContainer.Find(ci => ci.portIndex == io.usePort).Add(io);
 
             if (!Document.LoadModuleINI(io.module.ID, ref io))
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using LANNOTRA;
+using NLDP.PROTOCOL;
 
 namespace LANNOTRA
 {
