@@ -10,22 +10,36 @@ namespace LANNOTRA
     public static partial class DIOProtocol
     {
         /// <summary>
-        /// Reads the counter of a DI channel (#AAN, reply !AA(data), decimal).
+        /// Reads the counter of a DI channel (#AAN, reply !AA(data), decimal). On an AI module,
+        /// where #AAN reads an AI channel, it is the DI event counter (@AARE, @AAREN with more
+        /// than one DI).
         /// </summary>
         public static short ReadDICnt(CIO io, ref CmdDebug debug, int channel, ref uint count)
         {
             string data = string.Empty;
-            short status = Protocol.Exec(io, ref debug, "#" + Protocol.Addr(io) + channel, ref data);
+            string cmd = io.module.aiCh > 0 ? "@" + Protocol.Addr(io) + "RE" + EventCh(io, channel) : "#" + Protocol.Addr(io) + channel;
+            short status = Protocol.Exec(io, ref debug, cmd, ref data);
             if (status == IOAPI.NoError) count = Convert.ToUInt32(data);
             return status;
         }
 
         /// <summary>
-        /// Clears the counter of a DI channel ($AACN).
+        /// Clears the counter of a DI channel ($AACN; on an AI module @AACE, @AACEN with more than
+        /// one DI).
         /// </summary>
         public static short ClearDICnt(CIO io, ref CmdDebug debug, int channel)
         {
+            if (io.module.aiCh > 0)
+                return Protocol.Exec(io, ref debug, "@" + Protocol.Addr(io) + "CE" + EventCh(io, channel));
             return Protocol.Exec(io, ref debug, "$" + Protocol.Addr(io) + "C" + channel);
+        }
+
+        /// <summary>
+        /// The channel digit of an AI module's event-counter command: none with a single DI.
+        /// </summary>
+        static string EventCh(CIO io, int channel)
+        {
+            return io.module.diCh > 1 ? channel.ToString() : string.Empty;
         }
 
         /// <summary>

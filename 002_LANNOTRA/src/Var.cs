@@ -63,6 +63,14 @@ namespace LANNOTRA
         {
             float[] s = new float[256];
             for (int i = 0; i < s.Length; i++) s[i] = 1;
+            // Counts of the integer (Modbus) data per mV, V or mA: e.g. +/-15 mV is +/-15000.
+            s[0x00] = 1000;
+            s[0x01] = 100;
+            s[0x02] = 100;
+            s[0x03] = 10;
+            s[0x04] = 10000;
+            s[0x05] = 10000;
+            s[0x06] = 1000;
             return s;
         }
     }

@@ -6,6 +6,9 @@ using System.Threading;
 
 namespace LANNOTRA
 {
+    using NLDP.PROTOCOL;
+    using Utility = global::Utility.Utility;
+
 	/// <summary>
 	/// Configuration window for one analog input module. The same form serves modules whose ID
 	/// contains "87016", which have per-channel type codes, enable bits and bridge modes, and other

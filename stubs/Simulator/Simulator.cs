@@ -22,7 +22,7 @@ namespace Simulator
         readonly string ptyPath;
         readonly string slotsFile;
         readonly Dictionary<int, SimModule> slotModules = new Dictionary<int, SimModule>();
-        FileStream stream;
+        FileStream stream, output;
         volatile bool running;
 
         public Line(string ptyPath, string slotsFile)
@@ -69,7 +69,10 @@ namespace Simulator
 
         public void Start()
         {
-            stream = new FileStream(ptyPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            // Reading and writing through one buffered FileStream sends read bytes back out under
+            // Mono: one stream for each way.
+            stream = new FileStream(ptyPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            output = new FileStream(ptyPath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             running = true;
             Thread t = new Thread(Run);
             t.IsBackground = true;
@@ -79,7 +82,7 @@ namespace Simulator
         public void Stop()
         {
             running = false;
-            try { stream.Close(); } catch (Exception) { }
+            try { stream.Close(); output.Close(); } catch (Exception) { }
         }
 
         void Run()
@@ -96,7 +99,7 @@ namespace Simulator
                 sb.Length = 0;
                 if (reply == null) continue;
                 byte[] bytes = Encoding.ASCII.GetBytes(reply + "\r");
-                try { stream.Write(bytes, 0, bytes.Length); stream.Flush(); }
+                try { output.Write(bytes, 0, bytes.Length); output.Flush(); }
                 catch (Exception) { break; }
             }
         }
