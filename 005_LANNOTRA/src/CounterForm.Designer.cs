@@ -4,6 +4,9 @@ using System.Threading;
 using System.Windows.Forms;
 namespace LANNOTRA
 {
+    using NLDP.PROTOCOL;
+    using Utility = global::Utility.Utility;
+
     public class CounterForm : System.Windows.Forms.Form
     {
 
