@@ -87,19 +87,21 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Sets the power-on DO value (~AA5P(data)).
+        /// Makes the present DO value the power-on value (~AA5P: the command carries no data, so
+        /// value is not sent).
         /// </summary>
         public static short SetDOPowerON(CIO io, ref CmdDebug debug, uint value)
         {
-            return Protocol.Exec(io, ref debug, "~" + Protocol.Addr(io) + "5P" + DOHex(io, value));
+            return Protocol.Exec(io, ref debug, "~" + Protocol.Addr(io) + "5P");
         }
 
         /// <summary>
-        /// Sets the safe DO value (~AA5S(data)).
+        /// Makes the present DO value the safe value (~AA5S: the command carries no data, so value
+        /// is not sent).
         /// </summary>
         public static short SetSafeValue(CIO io, ref CmdDebug debug, uint value)
         {
-            return Protocol.Exec(io, ref debug, "~" + Protocol.Addr(io) + "5S" + DOHex(io, value));
+            return Protocol.Exec(io, ref debug, "~" + Protocol.Addr(io) + "5S");
         }
 
         /// <summary>

@@ -29,9 +29,9 @@ namespace LANNOTRA
 
     /// <summary>
     /// The serial link: opens and closes the ports, and sends a DCON command and waits for its
-    /// reply, with the optional checksum, the module's timeout and retries, and the address check.
-    /// Status codes (texts in Var.ErrorCodeStr): 0 ok, 12 reply from another address, 15 no
-    /// reply, 16 port not open, 17 checksum error.
+    /// reply, with the optional checksum, the module's timeout and retries, and the address check;
+    /// or a Modbus RTU request (doModbusCmd). Status codes (texts in Var.ErrorCodeStr): 0 ok,
+    /// 12 reply from another address, 15 no reply, 16 port not open, 17 checksum error.
     /// </summary>
     public static class IOAPI
     {
@@ -162,6 +162,67 @@ namespace LANNOTRA
             debug.cmd = io.useChecksum == 1 ? cmd + Checksum(cmd) : cmd;
             debug.rec = string.Empty;
             return Exchange(io, debug.cmd, false, ref reply);
+        }
+
+        /// <summary>
+        /// The Modbus CRC-16 (polynomial 0xA001, start 0xFFFF) of the first count bytes.
+        /// </summary>
+        static int Crc16(byte[] data, int count)
+        {
+            int crc = 0xFFFF;
+            for (int i = 0; i < count; i++)
+            {
+                crc ^= data[i];
+                for (int k = 0; k < 8; k++)
+                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xA001 : crc >> 1;
+            }
+            return crc;
+        }
+
+        /// <summary>
+        /// Sends a Modbus RTU request (address, function and data; the CRC is added) and returns
+        /// the reply without its CRC: the frame ends when no byte follows for 30 ms. Statuses as
+        /// doDCONCmd; an exception reply (function + 0x80) gives InvalidCommand.
+        /// </summary>
+        public static short doModbusCmd(CIO io, CmdDebug debug, byte[] request, ref byte[] reply)
+        {
+            int crc = Crc16(request, request.Length);
+            byte[] frame = new byte[request.Length + 2];
+            request.CopyTo(frame, 0);
+            frame[request.Length] = (byte)crc;
+            frame[request.Length + 1] = (byte)(crc >> 8);
+            debug.cmd = BitConverter.ToString(frame);
+            debug.rec = string.Empty;
+            reply = new byte[0];
+            SerialPort port = PortOf(io);
+            if (port == null) return PortNotOpen;
+            List<byte> rec = new List<byte>();
+            lock (port)
+            {
+                for (int attempt = 0; attempt <= Math.Max((short)0, io.retry) && rec.Count == 0; attempt++)
+                {
+                    port.DiscardInBuffer();
+                    port.Write(frame, 0, frame.Length);
+                    port.ReadTimeout = io.useTimeout;
+                    try
+                    {
+                        while (true)
+                        {
+                            rec.Add((byte)port.ReadByte());
+                            port.ReadTimeout = 30;
+                        }
+                    }
+                    catch (TimeoutException) { }
+                }
+            }
+            debug.rec = BitConverter.ToString(rec.ToArray());
+            if (rec.Count == 0) return Timeout;
+            int n = rec.Count - 2;
+            if (n < 2 || Crc16(rec.ToArray(), n) != (rec[n] | rec[n + 1] << 8)) return ChecksumError;
+            if (rec[0] != request[0]) return AddressError;
+            reply = rec.GetRange(0, n).ToArray();
+            if (rec[1] == (request[1] | 0x80)) return InvalidCommand;
+            return NoError;
         }
 
         static short Exchange(CIO io, string text, bool waitReply, ref string reply)

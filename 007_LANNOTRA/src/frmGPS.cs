@@ -4,10 +4,13 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
+using NLDP.PROTOCOL;
 
 
 namespace LANNOTRA
 {
+	using Utility = global::Utility.Utility;
+
 	/// <summary>
 	/// Summary description for frmGPS.
 	/// </summary>

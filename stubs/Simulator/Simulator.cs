@@ -1,12 +1,15 @@
 // Stand-in for the I/O modules on the serial line (a device simulator), not a real module.
 // It opens the other end of a pseudo-terminal and answers the DCON commands that the program's
 // protocol classes send, for each configured module, from the module's state: what is written
-// is read back. Run: Simulator <pty> [AA=ID ...] [--slots slots.ini]
+// is read back. A frame that does not start with a DCON prefix character is a Modbus RTU frame,
+// ended by a short silence; a module set to Modbus answers only those.
+// Run: Simulator <pty> [AA=ID ...] [--slots slots.ini]
 // AA is a module's hex address on the line; with --slots the line is the controller's slot bus
 // and the module in the selected slot answers (slots.ini is the Platform stand-in's file).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -22,7 +25,10 @@ namespace Simulator
         readonly string ptyPath;
         readonly string slotsFile;
         readonly Dictionary<int, SimModule> slotModules = new Dictionary<int, SimModule>();
-        FileStream stream;
+        // Separate streams: a short reply written to a read-write FileStream went out behind the
+        // command still in its read buffer, as an echo.
+        FileStream stream, output;
+        readonly BlockingCollection<int> received = new BlockingCollection<int>();
         volatile bool running;
 
         public Line(string ptyPath, string slotsFile)
@@ -69,9 +75,13 @@ namespace Simulator
 
         public void Start()
         {
-            stream = new FileStream(ptyPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            stream = new FileStream(ptyPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            output = new FileStream(ptyPath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             running = true;
-            Thread t = new Thread(Run);
+            Thread t = new Thread(Receive);
+            t.IsBackground = true;
+            t.Start();
+            t = new Thread(Run);
             t.IsBackground = true;
             t.Start();
         }
@@ -79,26 +89,94 @@ namespace Simulator
         public void Stop()
         {
             running = false;
-            try { stream.Close(); } catch (Exception) { }
+            try { output.Close(); stream.Close(); } catch (Exception) { }
         }
 
-        void Run()
+        void Receive()
         {
-            StringBuilder sb = new StringBuilder();
             while (running)
             {
                 int b;
                 try { b = stream.ReadByte(); }
                 catch (Exception) { break; }
                 if (b < 0) { Thread.Sleep(10); continue; }
+                received.Add(b);
+            }
+        }
+
+        void Run()
+        {
+            StringBuilder sb = new StringBuilder();
+            List<byte> rtu = null;
+            while (running)
+            {
+                int b;
+                if (!received.TryTake(out b, rtu != null ? 15 : 100))
+                {
+                    // A silence ends a Modbus RTU frame.
+                    if (rtu != null && !Send(HandleRtu(rtu.ToArray()))) break;
+                    rtu = null;
+                    continue;
+                }
+                if (rtu != null) { rtu.Add((byte)b); continue; }
+                if (sb.Length == 0 && "$#%@~".IndexOf((char)b) < 0) { rtu = new List<byte> { (byte)b }; continue; }
                 if (b != '\r') { sb.Append((char)b); continue; }
                 string reply = Handle(sb.ToString());
                 sb.Length = 0;
-                if (reply == null) continue;
-                byte[] bytes = Encoding.ASCII.GetBytes(reply + "\r");
-                try { stream.Write(bytes, 0, bytes.Length); stream.Flush(); }
-                catch (Exception) { break; }
+                if (reply != null && !Send(Encoding.ASCII.GetBytes(reply + "\r"))) break;
             }
+        }
+
+        bool Send(byte[] bytes)
+        {
+            if (bytes == null) return true;
+            try { output.Write(bytes, 0, bytes.Length); output.Flush(); }
+            catch (Exception) { return false; }
+            return true;
+        }
+
+        /// <summary>
+        /// The reply (CRC included) to a Modbus RTU frame from the module at its address that is
+        /// set to Modbus, or null for none (another address, CRC error, broadcast).
+        /// </summary>
+        public byte[] HandleRtu(byte[] frame)
+        {
+            lock (this)
+            {
+                SimModule m;
+                if (slotsFile != null || frame.Length < 4 || !Modules.TryGetValue(frame[0], out m) || m.Protocol != 1) return null;
+                int n = frame.Length - 2;
+                if (Crc16(frame, n) != (frame[n] | frame[n + 1] << 8)) return null;
+                int before = m.Address;
+                byte[] pdu = m.AnswerRtu(frame.Skip(1).Take(n - 1).ToArray());
+                if (m.Address != before)
+                {
+                    Modules.Remove(before);
+                    Modules[m.Address] = m;
+                }
+                if (pdu == null) return null;
+                List<byte> reply = new List<byte> { (byte)before };
+                reply.AddRange(pdu);
+                int crc = Crc16(reply.ToArray(), reply.Count);
+                reply.Add((byte)crc);
+                reply.Add((byte)(crc >> 8));
+                return reply.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The Modbus CRC-16 (polynomial 0xA001, start 0xFFFF) of the first count bytes.
+        /// </summary>
+        public static int Crc16(byte[] data, int count)
+        {
+            int crc = 0xFFFF;
+            for (int i = 0; i < count; i++)
+            {
+                crc ^= data[i];
+                for (int k = 0; k < 8; k++)
+                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xA001 : crc >> 1;
+            }
+            return crc;
         }
 
         /// <summary>
@@ -117,13 +195,13 @@ namespace Simulator
                     if (m != null) targets.Add(m);
                 }
                 else if (text.StartsWith("~**"))
-                    targets.AddRange(Modules.Values);
+                    targets.AddRange(Modules.Values.Where(m => m.Protocol == 0));
                 else
                 {
                     int address;
                     SimModule m;
                     if (int.TryParse(text.Substring(1, 2), System.Globalization.NumberStyles.HexNumber, null, out address)
-                        && Modules.TryGetValue(address, out m))
+                        && Modules.TryGetValue(address, out m) && m.Protocol == 0)
                         targets.Add(m);
                 }
                 string reply = null;
@@ -189,6 +267,7 @@ namespace Simulator
         public int Mode;            // parity/stop bits: 0 N81, 1 N82, 2 E81, 3 O81
         public int DataFormat;      // bit 6: checksum
         public int DelayTime;
+        public int Protocol;        // 0 DCON, 1 Modbus RTU
 
         public bool Checksum { get { return (DataFormat & 0x40) != 0; } }
 
@@ -240,6 +319,35 @@ namespace Simulator
                     break;
             }
             return "?" + AA;
+        }
+
+        /// <summary>
+        /// The reply PDU (function code and data) to a Modbus RTU request PDU: the settings'
+        /// registers, read (3) and written (6): 40257 type code, 40485 address, 40486 baud rate
+        /// (bits 5:0) and parity (bits 7:6); the protocol coil 00257 written (5, 0 DCON, 1 Modbus).
+        /// </summary>
+        public virtual byte[] AnswerRtu(byte[] pdu)
+        {
+            if (pdu.Length < 5) return null;
+            int function = pdu[0], register = pdu[1] << 8 | pdu[2], value = pdu[3] << 8 | pdu[4];
+            if (function == 3)
+            {
+                List<byte> data = new List<byte> { 3, (byte)(value * 2) };
+                for (int r = register; r < register + value; r++)
+                {
+                    int v = r == 0x100 ? TypeCode : r == 0x1E4 ? Address : r == 0x1E5 ? Baud + (Mode << 6) : -1;
+                    if (v < 0) return new byte[] { 0x83, 2 };
+                    data.Add((byte)(v >> 8));
+                    data.Add((byte)v);
+                }
+                return data.ToArray();
+            }
+            if (function == 6 && register == 0x100) TypeCode = value & 0xFF;
+            else if (function == 6 && register == 0x1E4 && value >= 1 && value <= 247) Address = value;
+            else if (function == 6 && register == 0x1E5) { Baud = value & 0x3F; Mode = (value >> 6) & 3; }
+            else if (function == 5 && register == 0x100) Protocol = value == 0xFF00 ? 1 : 0;
+            else return new byte[] { (byte)(function | 0x80), 2 };
+            return pdu.Take(5).ToArray();
         }
     }
 }
