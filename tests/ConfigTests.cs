@@ -6,21 +6,12 @@ using System.Windows.Forms;
 using LANNOTRA;
 using NLDP.PROTOCOL;
 using Xunit;
+using static LANNOTRA.Tests.Reflect;
 
 namespace LANNOTRA.Tests
 {
     public class ConfigTests
     {
-        static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-        }
-
-        static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
         [Fact]
         public void PanelReadsAndChangesTheSettings()
         {

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using LANNOTRA;
 using Xunit;
+using static LANNOTRA.Tests.Reflect;
 
 namespace LANNOTRA.Tests
 {
@@ -13,12 +14,7 @@ namespace LANNOTRA.Tests
     /// </summary>
     public class Counter7080Tests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
-        static void Set(object o, string name, object value) { o.GetType().GetField(name, Any).SetValue(o, value); }
-        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-        static string Text(object o, string control) { return ((Control)Get(o, control)).Text; }
+        static string Text(object o, string control) { return Get<Control>(o, control).Text; }
 
         /// <summary>
         /// The window as the plug-in creates it, loaded and activated (without the monitor loop).
@@ -59,7 +55,7 @@ namespace LANNOTRA.Tests
                 UI_CntFreq f = Open("7080");
                 try
                 {
-                    object cnt = Get(f, "i7080");
+                    object cnt = Get<object>(f, "i7080");
                     Monitor(f, 300);
                     long first = long.Parse(Text(cnt, "txtCh0"));
                     Monitor(f, 300);
@@ -81,15 +77,15 @@ namespace LANNOTRA.Tests
                 UI_CntFreq f = Open("7080");
                 try
                 {
-                    ((ComboBox)Get(f, "cboTypeCode")).SelectedIndex = 1;
-                    ((ComboBox)Get(f, "cboGateTime")).SelectedIndex = 1;
-                    object config = Get(f, "ioConfig");
+                    Get<ComboBox>(f, "cboTypeCode").SelectedIndex = 1;
+                    Get<ComboBox>(f, "cboGateTime").SelectedIndex = 1;
+                    object config = Get<object>(f, "ioConfig");
                     Call(config, "btnSetting_Click", config, EventArgs.Empty);
                     Assert.Equal(0x51, m.TypeCode);
                     Assert.Equal(0x04, m.DataFormat & 0x04);
 
                     // The window follows the module: both channels now give frequencies.
-                    object cnt = Get(f, "i7080");
+                    object cnt = Get<object>(f, "i7080");
                     Monitor(f, 200);
                     Assert.Equal("Frequency 1 (Hz)", Text(cnt, "lbCh1"));
                     Assert.Equal("1.0 Second", Text(cnt, "txtGateTime"));
@@ -108,8 +104,8 @@ namespace LANNOTRA.Tests
                 UI_CntFreq f = Open("7080B");
                 try
                 {
-                    Assert.Equal(3, ((ComboBox)Get(f, "cboTypeCode")).Items.Count);
-                    object cnt = Get(f, "i7080");
+                    Assert.Equal(3, Get<ComboBox>(f, "cboTypeCode").Items.Count);
+                    object cnt = Get<object>(f, "i7080");
                     Monitor(f, 200);
                     Assert.Equal("Counter 0", Text(cnt, "lbCh0"));
                     Assert.Equal("Frequency 1 (Hz)", Text(cnt, "lbCh1"));
@@ -130,19 +126,19 @@ namespace LANNOTRA.Tests
                 UI_CntFreq f = Open("7080");
                 try
                 {
-                    object alarm = Get(f, "alarmConfig");
+                    object alarm = Get<object>(f, "alarmConfig");
                     Monitor(f, 200);
                     Assert.Equal("Momentary", Text(alarm, "txtAlarmMode"));
                     Assert.Equal("10", Text(alarm, "txtLimit0"));
-                    Assert.True(((CheckBox)Get(alarm, "ckDO0")).Checked);
-                    Assert.False(((CheckBox)Get(alarm, "ckDO1")).Checked);
+                    Assert.True(Get<CheckBox>(alarm, "ckDO0").Checked);
+                    Assert.False(Get<CheckBox>(alarm, "ckDO1").Checked);
 
                     m.AlarmMode = 0;
                     m.DO = 2;
                     Monitor(f, 200);
                     Assert.Equal("Disabled", Text(alarm, "txtAlarmMode"));
-                    Assert.False(((CheckBox)Get(alarm, "ckDO0")).Checked);
-                    Assert.True(((CheckBox)Get(alarm, "ckDO1")).Checked);
+                    Assert.False(Get<CheckBox>(alarm, "ckDO0").Checked);
+                    Assert.True(Get<CheckBox>(alarm, "ckDO1").Checked);
                 }
                 finally { Close(f); }
             }

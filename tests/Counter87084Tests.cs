@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using LANNOTRA;
 using NLDP.PROTOCOL;
 using Xunit;
+using static LANNOTRA.Tests.Reflect;
 
 namespace LANNOTRA.Tests
 {
@@ -15,16 +16,6 @@ namespace LANNOTRA.Tests
     /// </summary>
     public class Counter87084Tests
     {
-        static T Get<T>(CounterForm f, string name)
-        {
-            return (T)typeof(CounterForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
-        static object Call(CounterForm f, string name, params object[] args)
-        {
-            return typeof(CounterForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args);
-        }
-
         /// <summary>
         /// Sets a check box and calls its handler, as a click does.
         /// </summary>

@@ -185,6 +185,8 @@ namespace LANNOTRA.Tests
         {
             Write(ModuleDir + "T9.ini", "[T9]", "DESCRIPTION=t");
             Made(At("language/"));
+            // The windows' tests list English here; these tests start from no list.
+            File.Delete(Made(At("language/List.ini")));
             ArrayList keys = new ArrayList { "btnRead", "lblAddress" };
             Assert.True(Document.SaveUILanguage("T9", "Deutsch", keys, new ArrayList { "Lesen", "Adresse" }, false));
             // Saved once: without needSave the texts are not rewritten, and the list keeps one entry.
@@ -203,6 +205,8 @@ namespace LANNOTRA.Tests
         {
             Write(ModuleDir + "T9.ini", "[T9]", "DESCRIPTION=t");
             Made(At("language/"));
+            // The windows' tests list English here; these tests start from no list.
+            File.Delete(Made(At("language/List.ini")));
             ArrayList keys = new ArrayList { "btnRead" };
             Document.SaveUILanguage("T9", "Deutsch", keys, new ArrayList { "Lesen" }, true);
             Document.SaveUILanguage("T9", "", keys, new ArrayList { "Read" }, true);

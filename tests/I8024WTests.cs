@@ -6,6 +6,7 @@ using LANNOTRA;
 using pac8024WNet;
 using PlatForm;
 using Xunit;
+using static LANNOTRA.Tests.Reflect;
 
 namespace LANNOTRA.Tests
 {
@@ -39,14 +40,9 @@ namespace LANNOTRA.Tests
             return new frmI8024W(io);
         }
 
-        static T Get<T>(frmI8024W frm, string name)
-        {
-            return (T)typeof(frmI8024W).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-        }
-
         static void Click(frmI8024W frm, string handler)
         {
-            typeof(frmI8024W).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+            Call(frm, handler, null, EventArgs.Empty);
         }
 
         [Fact]

@@ -4,19 +4,15 @@ using System.Reflection;
 using System.Windows.Forms;
 using LANNOTRA;
 using Xunit;
+using static LANNOTRA.Tests.Reflect;
 
 namespace LANNOTRA.Tests
 {
     public class LoggerTests
     {
-        static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static void Call(object o, string name)
         {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
+            Reflect.Call(o, name, o, EventArgs.Empty);
         }
 
         /// <summary>

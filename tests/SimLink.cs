@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using LANNOTRA;
 using PlatForm;
@@ -65,5 +66,19 @@ namespace LANNOTRA.Tests
             Line.Stop();
             try { socat.Kill(); socat.WaitForExit(2000); } catch (Exception) { }
         }
+    }
+
+    /// <summary>
+    /// Reaches a window's private fields and handlers, as its own events do.
+    /// </summary>
+    public static class Reflect
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+
+        public static void Set(object o, string name, object value) { o.GetType().GetField(name, Any).SetValue(o, value); }
+
+        public static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
     }
 }

@@ -11,8 +11,6 @@ namespace LANNOTRA.Tests
 {
     public class StrainGaugeTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-
         /// <summary>
         /// The strain-gauge window on a simulated module, loaded and activated as the plug-in
         /// opens it (without starting the monitor loop).
@@ -34,9 +32,9 @@ namespace LANNOTRA.Tests
                 Set("activated", true);
             }
 
-            public object Call(string method, params object[] args) { return F.GetType().GetMethod(method, Any).Invoke(F, args); }
-            public T Get<T>(string field) { return (T)F.GetType().GetField(field, Any).GetValue(F); }
-            public void Set(string field, object value) { F.GetType().GetField(field, Any).SetValue(F, value); }
+            public object Call(string method, params object[] args) { return Reflect.Call(F, method, args); }
+            public T Get<T>(string field) { return Reflect.Get<T>(F, field); }
+            public void Set(string field, object value) { Reflect.Set(F, field, value); }
             public void Click(string handler, string control) { Call(handler, Get<object>(control), EventArgs.Empty); }
 
             /// <summary>
@@ -58,7 +56,7 @@ namespace LANNOTRA.Tests
             public void SetConfig()
             {
                 object cfg = Get<object>("ioConfig");
-                cfg.GetType().GetMethod("btnSetting_Click", Any).Invoke(cfg, new object[] { null, EventArgs.Empty });
+                Reflect.Call(cfg, "btnSetting_Click", null, EventArgs.Empty);
             }
 
             public string Label(int ch) { return Get<Label[]>("lbAI")[ch].Text; }
@@ -74,7 +72,7 @@ namespace LANNOTRA.Tests
         /// <summary>
         /// A click on a check box as the user makes it (it toggles, then raises Click).
         /// </summary>
-        static void UserClick(CheckBox box) { typeof(CheckBox).GetMethod("OnClick", Any).Invoke(box, new object[] { EventArgs.Empty }); }
+        static void UserClick(CheckBox box) { Reflect.Call(box, "OnClick", EventArgs.Empty); }
         static void Near(float expected, float actual, float tolerance) { Assert.InRange(actual, expected - tolerance, expected + tolerance); }
 
         [Fact]
