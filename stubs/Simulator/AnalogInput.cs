@@ -31,9 +31,6 @@ namespace Simulator
         public int[] Counter = new int[2];
         public float Excitation = 5f, ExcitationPowerOn = 5f;
         public float[] LastValue = new float[2];  // last reading in engineering units, unmapped
-        public int WdtEnable, WdtTimeout = 100;
-        public bool WdtTimedOut;
-        DateTime hostOK = DateTime.Now;
         readonly int[] reads = new int[2];
         int diReads;
 
@@ -124,20 +121,13 @@ namespace Simulator
         /// </summary>
         public override string Answer(string cmd)
         {
-            try { return Reply(cmd); }
+            try { return AnswerAI(cmd); }
             catch (FormatException) { return "?" + AA; }
         }
 
-        string Reply(string cmd)
+        string AnswerAI(string cmd)
         {
             string ok = "!" + AA, bad = "?" + AA;
-            if (cmd == "~**")
-            {
-                hostOK = DateTime.Now;
-                return null;
-            }
-            if (WdtEnable == 1 && (DateTime.Now - hostOK).TotalMilliseconds > WdtTimeout * 100)
-                WdtTimedOut = true;
             string body = cmd.Substring(3);
             int ch = body.Length > 2 ? body[2] - '0' : -1;
             bool chOK = ch == 0 || ch == 1;
@@ -205,16 +195,6 @@ namespace Simulator
                     if (body.StartsWith("CE") && c >= 0 && c < 2) { Counter[c] = 0; return ok; }
                     break;
                 case '~':
-                    if (body == "0") return ok + (WdtTimedOut ? "04" : "00");
-                    if (body == "1") { WdtTimedOut = false; hostOK = DateTime.Now; return ok; }
-                    if (body == "2") return ok + WdtEnable + WdtTimeout.ToString("X2");
-                    if (body.Length == 4 && body[0] == '3')
-                    {
-                        WdtEnable = body[1] - '0';
-                        WdtTimeout = Convert.ToInt32(body.Substring(2), 16);
-                        hostOK = DateTime.Now;
-                        return ok;
-                    }
                     if (body == "4") return ok + PowerOn.ToString("X2") + Safe.ToString("X2");
                     if (body.Length == 5 && body[0] == '5')
                     {
@@ -222,8 +202,6 @@ namespace Simulator
                         Safe = Convert.ToInt32(body.Substring(3, 2), 16);
                         return ok;
                     }
-                    if (body == "RD") return ok + DelayTime.ToString("X2");
-                    if (body.Length == 4 && body.StartsWith("RD")) { DelayTime = Convert.ToInt32(body.Substring(2), 16); return ok; }
                     if (!Is87016 && body == "C") return ok + Select;
                     if (!Is87016 && body.Length == 2 && body[0] == 'C' && body[1] >= '0' && body[1] <= '2') { Select = body[1] - '0'; return ok; }
                     break;

@@ -22,8 +22,6 @@ namespace Simulator
         public int InputMode = 1;       // 0 isolated, 1 non-isolated (TTL)
         public int AlarmMode;           // 0 disabled, 1 momentary, 2 latched
         public int DO;                  // DO bits while the alarm is disabled
-        public int WdtTimeout = 255, WdtEnable;
-        public bool WdtTimedOut;
         readonly DateTime start = DateTime.UtcNow;
         readonly DateTime[] cleared = { DateTime.UtcNow, DateTime.UtcNow };
         int latched;
@@ -148,21 +146,6 @@ namespace Simulator
                     {
                         if (AlarmMode != 0) return "?" + AA;
                         DO = Convert.ToInt32(body.Substring(2), 16) & 0x03;
-                        return ok;
-                    }
-                    break;
-                case '~':
-                    if (body == "0") return ok + (WdtTimedOut ? 0x04 : 0).ToString("X2");
-                    if (body == "1")
-                    {
-                        WdtTimedOut = false;
-                        return ok;
-                    }
-                    if (body == "2") return ok + WdtEnable + WdtTimeout.ToString("X2");
-                    if (body.Length == 4 && body[0] == '3')
-                    {
-                        WdtEnable = body[1] - '0';
-                        WdtTimeout = Convert.ToInt32(body.Substring(2), 16);
                         return ok;
                     }
                     break;

@@ -161,14 +161,6 @@ namespace Simulator
                 case '@':
                     if (body.Length == 0) return ">" + Inputs(false).ToString("X2") + Inputs(true).ToString("X2");
                     break;
-                case '~':
-                    if (body == "RD") return ok + DelayTime.ToString("X2");
-                    if (body.StartsWith("RD") && body.Length == 4 && Hex(body.Substring(2), out v))
-                    {
-                        DelayTime = v;
-                        return ok;
-                    }
-                    break;
                 case '$':
                     if (body.Length == 2 && body[0] == 'C' && body[1] >= '0' && body[1] < '0' + Channels)
                     {

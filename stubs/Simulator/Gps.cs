@@ -3,23 +3,18 @@
 // watchdog, the response delay and the protocol setting.
 using System;
 using System.Globalization;
-using System.Threading;
 
 namespace Simulator
 {
     /// <summary>
-    /// The GPS module: $AAG (fix), @AA (DO), ~AA4V/~AA5V (power-on and safe values), ~AA0..~AA3
-    /// and ~** (host watchdog), ~AARD (response delay), $AAPN (protocol).
+    /// The GPS module: $AAG (fix), @AA (DO), ~AA4V/~AA5V (power-on and safe values), $AAPN
+    /// (protocol); the host watchdog puts the safe value on the outputs.
     /// </summary>
     public class Gps : SimModule
     {
         public int DO;
         public int PowerOn;
         public int Safe;
-        public bool WdtEnabled;
-        public int WdtTimeout = 0xFF;       // 0.1 s
-        public bool WdtTimedOut;
-        DateTime lastHost = DateTime.Now;
         readonly DateTime start = DateTime.UtcNow;
 
         public static bool Serves(string id)
@@ -27,18 +22,16 @@ namespace Simulator
             return id == "87211";
         }
 
+        /// <summary>
+        /// The outputs take their safe value.
+        /// </summary>
+        protected override void OnHostTimeout()
+        {
+            DO = Safe;
+        }
+
         public override string Answer(string cmd)
         {
-            // The host watchdog: a silence from the host longer than the timeout sets the timeout
-            // status and the safe value on the outputs.
-            if (WdtEnabled && (DateTime.Now - lastHost).TotalMilliseconds > WdtTimeout * 100)
-            {
-                WdtTimedOut = true;
-                DO = Safe;
-            }
-            lastHost = DateTime.Now;
-            if (DelayTime > 0) Thread.Sleep(DelayTime);
-            if (cmd.StartsWith("~**")) return null;
             string body = cmd.Substring(3);
             switch (cmd[0])
             {
@@ -62,30 +55,11 @@ namespace Simulator
                     }
                     break;
                 case '~':
-                    if (body == "0") return "!" + AA + ((WdtTimedOut ? 0x04 : 0) | (WdtEnabled ? 0x80 : 0)).ToString("X2");
-                    if (body == "1")
-                    {
-                        WdtTimedOut = false;
-                        return "!" + AA;
-                    }
-                    if (body == "2") return "!" + AA + (WdtEnabled ? "1" : "0") + WdtTimeout.ToString("X2");
-                    if (body.Length == 4 && body[0] == '3' && (body[1] == '0' || body[1] == '1'))
-                    {
-                        WdtEnabled = body[1] == '1';
-                        WdtTimeout = Convert.ToInt32(body.Substring(2), 16);
-                        return "!" + AA;
-                    }
                     if (body == "4P") return "!" + AA + PowerOn.ToString("X2");
                     if (body == "4S") return "!" + AA + Safe.ToString("X2");
                     // ~AA5P / ~AA5S take the present outputs as the power-on or safe value.
                     if (body == "5P") { PowerOn = DO; return "!" + AA; }
                     if (body == "5S") { Safe = DO; return "!" + AA; }
-                    if (body == "RD") return "!" + AA + DelayTime.ToString("X2");
-                    if (body.Length == 4 && body.StartsWith("RD"))
-                    {
-                        DelayTime = Convert.ToInt32(body.Substring(2), 16);
-                        return "!" + AA;
-                    }
                     break;
             }
             return base.Answer(cmd);

@@ -215,13 +215,13 @@ namespace Simulator
                         cmd = cmd.Substring(0, cmd.Length - 2);
                     }
                     int before = m.Address;
-                    string r = m.Answer(cmd);
+                    string r = m.Reply(cmd);
                     if (m.Address != before && slotsFile == null)
                     {
                         Modules.Remove(before);
                         Modules[m.Address] = m;
                     }
-                    if (r != null && !cmd.StartsWith("~**"))
+                    if (r != null)
                         reply = m.Checksum ? r + Checksum(r) : r;
                 }
                 // On the slot bus, the module answers from the address it was asked at.
@@ -266,8 +266,12 @@ namespace Simulator
         public int Baud = 10;
         public int Mode;            // parity/stop bits: 0 N81, 1 N82, 2 E81, 3 O81
         public int DataFormat;      // bit 6: checksum
-        public int DelayTime;
+        public int DelayTime;       // response delay, ms
         public int Protocol;        // 0 DCON, 1 Modbus RTU
+        public bool WdtEnabled;
+        public int WdtTimeout = 0xFF;       // 0.1 s
+        public bool WdtTimedOut;
+        DateTime lastHost = DateTime.Now;
 
         public bool Checksum { get { return (DataFormat & 0x40) != 0; } }
 
@@ -293,6 +297,32 @@ namespace Simulator
         }
 
         /// <summary>
+        /// The reply (no checksum, no CR) to a command, after the response delay, or null for
+        /// none. Every command, the host-OK broadcast ~** among them, tells the host watchdog
+        /// that the host is alive; a longer silence than its enabled timeout first sets the
+        /// timeout status.
+        /// </summary>
+        public string Reply(string cmd)
+        {
+            if (WdtEnabled && (DateTime.Now - lastHost).TotalMilliseconds > WdtTimeout * 100)
+            {
+                WdtTimedOut = true;
+                OnHostTimeout();
+            }
+            lastHost = DateTime.Now;
+            if (cmd.StartsWith("~**")) return null;
+            if (DelayTime > 0) Thread.Sleep(DelayTime);
+            return Answer(cmd);
+        }
+
+        /// <summary>
+        /// What the module does when the host watchdog times out, beside setting its status.
+        /// </summary>
+        protected virtual void OnHostTimeout()
+        {
+        }
+
+        /// <summary>
         /// The reply (no checksum, no CR) to a command addressed to this module, or null.
         /// </summary>
         public virtual string Answer(string cmd)
@@ -314,6 +344,32 @@ namespace Simulator
                         Baud = cc & 0x3F;
                         Mode = cc >> 6;
                         DataFormat = Convert.ToInt32(body.Substring(6, 2), 16);
+                        return "!" + AA;
+                    }
+                    break;
+                case '~':
+                    // Host watchdog (~AA0 status, ~AA1 clear, ~AA2 read, ~AA3EVV set) and
+                    // response delay (~AARD[VV]).
+                    int v;
+                    if (body == "0") return "!" + AA + ((WdtTimedOut ? 0x04 : 0) | (WdtEnabled ? 0x80 : 0)).ToString("X2");
+                    if (body == "1")
+                    {
+                        WdtTimedOut = false;
+                        return "!" + AA;
+                    }
+                    if (body == "2") return "!" + AA + (WdtEnabled ? "1" : "0") + WdtTimeout.ToString("X2");
+                    if (body.Length == 4 && body[0] == '3' && (body[1] == '0' || body[1] == '1')
+                        && int.TryParse(body.Substring(2), System.Globalization.NumberStyles.HexNumber, null, out v))
+                    {
+                        WdtEnabled = body[1] == '1';
+                        WdtTimeout = v;
+                        return "!" + AA;
+                    }
+                    if (body == "RD") return "!" + AA + DelayTime.ToString("X2");
+                    if (body.Length == 4 && body.StartsWith("RD")
+                        && int.TryParse(body.Substring(2), System.Globalization.NumberStyles.HexNumber, null, out v))
+                    {
+                        DelayTime = v;
                         return "!" + AA;
                     }
                     break;
