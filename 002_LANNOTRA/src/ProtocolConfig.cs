@@ -80,15 +80,24 @@ namespace LANNOTRA
         }
 
         /// <summary>
+        /// Reads the configuration and writes it back with the given parts changed (null keeps
+        /// a part as it is).
+        /// </summary>
+        static short ChangeModuleConfig(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte? address, byte? typeCode, byte? config)
+        {
+            byte tt = 0, cc = 0, dataFormat = 0;
+            short status = GetModuleConfig(io, ref debug, ref tt, ref cc, ref dataFormat);
+            if (status != IOAPI.NoError) return status;
+            return SetModuleConfig(io, ref debug, address ?? (byte)io.netAddress, typeCode ?? tt, config ?? cc, dataFormat);
+        }
+
+        /// <summary>
         /// Sets the type code, keeping the rest of the configuration (Modbus: register 40257).
         /// </summary>
         public static short SetModuleTypeCode(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte typeCode)
         {
             if (io.useProtocol != 0) return ModbusWrite(io, ref debug, TypeCodeRegister, typeCode);
-            byte tt = 0, config = 0, dataFormat = 0;
-            short status = GetModuleConfig(io, ref debug, ref tt, ref config, ref dataFormat);
-            if (status != IOAPI.NoError) return status;
-            return SetModuleConfig(io, ref debug, (byte)io.netAddress, typeCode, config, dataFormat);
+            return ChangeModuleConfig(io, ref debug, null, typeCode, null);
         }
 
         /// <summary>
@@ -97,7 +106,6 @@ namespace LANNOTRA
         /// </summary>
         public static short SetCommunicationPara(CIO io, ref NLDP.PROTOCOL.CmdDebug debug, byte baudrate, byte parity, byte protocol)
         {
-            byte tt = 0, config = 0, dataFormat = 0;
             byte mode = (byte)(parity == 1 ? 3 : parity == 2 ? 2 : 0);
             short status;
             if (io.useProtocol != 0)
@@ -110,9 +118,7 @@ namespace LANNOTRA
                 if (status == IOAPI.NoError) io.useProtocol = protocol;
                 return status;
             }
-            status = GetModuleConfig(io, ref debug, ref tt, ref config, ref dataFormat);
-            if (status != IOAPI.NoError) return status;
-            status = SetModuleConfig(io, ref debug, (byte)io.netAddress, tt, (byte)(baudrate + (mode << 6)), dataFormat);
+            status = ChangeModuleConfig(io, ref debug, null, null, (byte)(baudrate + (mode << 6)));
             if (status != IOAPI.NoError) return status;
             return SetModuleProtocol(io, ref debug, protocol);
         }
@@ -129,10 +135,7 @@ namespace LANNOTRA
                 if (code == IOAPI.NoError) io.netAddress = address;
                 return code;
             }
-            byte tt = 0, config = 0, dataFormat = 0;
-            short status = GetModuleConfig(io, ref debug, ref tt, ref config, ref dataFormat);
-            if (status != IOAPI.NoError) return status;
-            return SetModuleConfig(io, ref debug, address, tt, config, dataFormat);
+            return ChangeModuleConfig(io, ref debug, address, null, null);
         }
 
         /// <summary>

@@ -328,12 +328,12 @@ namespace LANNOTRA
             for (short i = 0; i < 2; i++)
             {
                 cmd = new CmdDebug("GetMaxCounter");
-                status = CFProtocol.GetMaxCounter_7080(gIO, ref cmd, i, ref value);
+                status = CFProtocol.GetMaxCounter_CF(gIO, ref cmd, i, ref value);
                 if (status == 0) txtMax[i].Text = value.ToString();
                 else Report(status, cmd);
 
                 cmd = new CmdDebug("GetPresetCounter");
-                status = CFProtocol.GetPresetCounter_7080(gIO, ref cmd, i, ref value);
+                status = CFProtocol.GetPresetCounterValue_CF(gIO, ref cmd, i, ref value);
                 if (status == 0) txtPreset[i].Text = value.ToString();
                 else Report(status, cmd);
             }
