@@ -30,6 +30,30 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
+        public void EachExchangeIsTracedWithItsCommandAndReply()
+        {
+            using (SimLink link = new SimLink(1, null, "01=87211"))
+            {
+                CIO io = SimLink.Module(1, 1, "87211");
+                System.Collections.Generic.List<string> trace = new System.Collections.Generic.List<string>();
+                EventCenter.ConfigEventHandler handler = (grade, title, message) => trace.Add(grade + " " + title + "==>" + message);
+                EventCenter.doConfigEvent += handler;
+                try
+                {
+                    string id = string.Empty;
+                    Assert.Equal(0, Protocol.GetModuleName(io, ref id));
+                    io.netAddress = 5;
+                    Protocol.GetModuleName(io, ref id);
+                }
+                finally { EventCenter.doConfigEvent -= handler; }
+                Assert.Equal(2, trace.Count);
+                Assert.StartsWith("0 ", trace[0]);
+                Assert.EndsWith(" Cmd=$01M; Rec=!0187211==>Error Code=0 (No error)", trace[0]);
+                Assert.EndsWith(" Cmd=$05M; Rec===>Error Code=15 (Timeout, no reply)", trace[1]);
+            }
+        }
+
+        [Fact]
         public void FailedExchangesGiveTheirStatus()
         {
             using (SimLink link = new SimLink(1, null, "01=87211", "02=TEST"))

@@ -6,7 +6,7 @@ namespace LANNOTRA
     /// <summary>
     /// The program's event hub. The events are static: a window subscribes when it opens and
     /// must unsubscribe when it closes. A message raised with nobody listening goes to the
-    /// console, so it is never lost.
+    /// console, so it is never lost; only the grade-0 trace of each command is then dropped.
     /// </summary>
     public static class EventCenter
     {
@@ -36,7 +36,7 @@ namespace LANNOTRA
         {
             ConfigEventHandler handler = doConfigEvent;
             if (handler != null) handler(grade, title, message);
-            else Console.WriteLine(title + "==>" + message);
+            else if (grade != (int)gradeTag.pg) Console.WriteLine(title + "==>" + message);
         }
 
         public static void UpdateAddress(int address)

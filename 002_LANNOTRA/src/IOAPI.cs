@@ -151,6 +151,8 @@ namespace LANNOTRA
                 if (response.Length < 3 || String.Compare(response.Substring(1, 2), address, true) != 0)
                     status = AddressError;
             }
+            // The trace lists a "?" reply as the invalid command the protocol methods make of it.
+            Trace(debug, status == NoError && response.StartsWith("?") ? InvalidCommand : status);
             return status;
         }
 
@@ -162,7 +164,18 @@ namespace LANNOTRA
             string reply = string.Empty;
             debug.cmd = io.useChecksum == 1 ? cmd + Checksum(cmd) : cmd;
             debug.rec = string.Empty;
-            return Exchange(io, debug.cmd, false, ref reply);
+            return Trace(debug, Exchange(io, debug.cmd, false, ref reply));
+        }
+
+        /// <summary>
+        /// Lists a finished exchange, its command and its reply, as a grade-0 trace (shown by
+        /// the windows with "Log All Commands").
+        /// </summary>
+        static short Trace(CmdDebug debug, short status)
+        {
+            EventCenter.ConfigEvent((int)EventCenter.gradeTag.pg, DateTime.Now + " :: " + debug.cmdName + " Cmd=" + debug.cmd + "; Rec=" + debug.rec,
+                "Error Code=" + status + " (" + Var.ErrorCodeStr[status] + ")");
+            return status;
         }
 
         /// <summary>
@@ -196,7 +209,7 @@ namespace LANNOTRA
             debug.rec = string.Empty;
             reply = new byte[0];
             SerialPort port = PortOf(io);
-            if (port == null) return PortNotOpen;
+            if (port == null) return Trace(debug, PortNotOpen);
             List<byte> rec = new List<byte>();
             lock (port)
             {
@@ -217,6 +230,11 @@ namespace LANNOTRA
                 }
             }
             debug.rec = BitConverter.ToString(rec.ToArray());
+            return Trace(debug, ModbusReply(request, rec, ref reply));
+        }
+
+        static short ModbusReply(byte[] request, List<byte> rec, ref byte[] reply)
+        {
             if (rec.Count == 0) return Timeout;
             int n = rec.Count - 2;
             if (n < 2 || Crc16(rec.ToArray(), n) != (rec[n] | rec[n + 1] << 8)) return ChecksumError;

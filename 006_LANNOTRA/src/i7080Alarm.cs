@@ -192,7 +192,6 @@ namespace LANNOTRA
                 CmdDebug cmd = new CmdDebug("GetAlarmLimit");
                 short status = DIOProtocol.GetAlarmLimit_7080(gIO, ref cmd, i, ref limit);
                 if (status == 0) txtLimit[i].Text = limit.ToString();
-                else Report(status, cmd);
             }
         }
 
@@ -213,10 +212,7 @@ namespace LANNOTRA
                 ckDO1.Checked = (doValue & 0x02) != 0;
             }
             else
-            {
                 txtAlarmMode.Text = "----";
-                Report(status, cmd);
-            }
         }
 
         /// <summary>
@@ -226,15 +222,6 @@ namespace LANNOTRA
         {
             released = true;
             base.Dispose();
-        }
-
-        /// <summary>
-        /// A failed command goes to the window's status bar (grade 0).
-        /// </summary>
-        private void Report(short status, CmdDebug cmd)
-        {
-            EventCenter.ConfigEvent(0, DateTime.Now + " :: " + cmd.cmdName + " Cmd=" + cmd.cmd + "; Rec=" + cmd.rec,
-                "Error Code=" + status + " (" + (status >= 0 && status < Var.ErrorCodeStr.Length ? Var.ErrorCodeStr[status] : "") + ")");
         }
     }
 }

@@ -322,26 +322,22 @@ namespace LANNOTRA
             status = CFProtocol.GetInputMode_7080(gIO, ref cmd, ref mode);
             if (status == 0)
                 txtInputMode.Text = mode >= 0 && mode < inputModeStr.Length ? inputModeStr[mode] : mode.ToString();
-            else
-                Report(status, cmd);
 
             for (short i = 0; i < 2; i++)
             {
                 cmd = new CmdDebug("GetMaxCounter");
                 status = CFProtocol.GetMaxCounter_CF(gIO, ref cmd, i, ref value);
                 if (status == 0) txtMax[i].Text = value.ToString();
-                else Report(status, cmd);
 
                 cmd = new CmdDebug("GetPresetCounter");
                 status = CFProtocol.GetPresetCounterValue_CF(gIO, ref cmd, i, ref value);
                 if (status == 0) txtPreset[i].Text = value.ToString();
-                else Report(status, cmd);
             }
         }
 
         /// <summary>
         /// Reads the count or frequency of both channels, once each monitor cycle. A failed read
-        /// shows "----" and is reported. Offline it sends nothing.
+        /// shows "----". Offline it sends nothing.
         /// </summary>
         public void ReadCnt()
         {
@@ -356,10 +352,7 @@ namespace LANNOTRA
                     txtCh[i].Text = value.ToString();
                 }
                 else
-                {
                     txtCh[i].Text = "----";
-                    Report(status, cmd);
-                }
             }
         }
 
@@ -370,15 +363,6 @@ namespace LANNOTRA
         {
             released = true;
             base.Dispose();
-        }
-
-        /// <summary>
-        /// A failed command goes to the window's status bar (grade 0).
-        /// </summary>
-        private void Report(short status, CmdDebug cmd)
-        {
-            EventCenter.ConfigEvent(0, DateTime.Now + " :: " + cmd.cmdName + " Cmd=" + cmd.cmd + "; Rec=" + cmd.rec,
-                "Error Code=" + status + " (" + (status >= 0 && status < Var.ErrorCodeStr.Length ? Var.ErrorCodeStr[status] : "") + ")");
         }
     }
 }
