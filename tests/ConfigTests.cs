@@ -103,10 +103,10 @@ namespace LANNOTRA.Tests
                     Assert.Equal("0.3", Get<TextBox>(read, "txtWDTTime").Text);
                     Assert.True(Get<CheckBox>(read, "ckWDTEnable").Checked);
 
-                    // Host OK keeps the watchdog quiet; a silence longer than 0.3 s trips it.
+                    // Host OK keeps the watchdog quiet; polling the status alone trips it after 0.3 s.
                     for (int i = 0; i < 5; i++) { wdt.HostOK(); Thread.Sleep(100); }
                     Assert.False(wdt.WDTStatus());
-                    Thread.Sleep(400);
+                    for (int i = 0; i < 5; i++) { wdt.WDTStatus(); Thread.Sleep(100); }
                     Assert.True(wdt.WDTStatus());
                     Assert.Equal(0, gps.DO);
                     Call(wdt, "btnResetWDT_Click", null, EventArgs.Empty);

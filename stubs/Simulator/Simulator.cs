@@ -298,9 +298,10 @@ namespace Simulator
 
         /// <summary>
         /// The reply (no checksum, no CR) to a command, after the response delay, or null for
-        /// none. Every command, the host-OK broadcast ~** among them, tells the host watchdog
-        /// that the host is alive; a longer silence than its enabled timeout first sets the
-        /// timeout status.
+        /// none. Only the host-OK broadcast ~** tells the host watchdog that the host is alive,
+        /// and setting the watchdog (~AA3EVV) starts its time anew; when a command finds a
+        /// longer silence than the enabled timeout, the timeout status is set first and the
+        /// time starts anew.
         /// </summary>
         public string Reply(string cmd)
         {
@@ -308,9 +309,13 @@ namespace Simulator
             {
                 WdtTimedOut = true;
                 OnHostTimeout();
+                lastHost = DateTime.Now;
             }
-            lastHost = DateTime.Now;
-            if (cmd.StartsWith("~**")) return null;
+            if (cmd.StartsWith("~**"))
+            {
+                lastHost = DateTime.Now;
+                return null;
+            }
             if (DelayTime > 0) Thread.Sleep(DelayTime);
             return Answer(cmd);
         }
@@ -363,6 +368,7 @@ namespace Simulator
                     {
                         WdtEnabled = body[1] == '1';
                         WdtTimeout = v;
+                        lastHost = DateTime.Now;
                         return "!" + AA;
                     }
                     if (body == "RD") return "!" + AA + DelayTime.ToString("X2");
