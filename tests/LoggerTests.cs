@@ -63,7 +63,7 @@ namespace LANNOTRA.Tests
                 Assert.Equal("No,Time,Command,Reply,Result", lines[0]);
                 Assert.Equal(4, lines.Length);
                 for (int i = 1; i <= 3; i++)
-                    Assert.Matches("^" + i + ",.*,\\$01M,!0187211,OK$", lines[i]);
+                    Assert.Matches("^" + i + ",.*,\\$01M,!0187211,\"OK\"$", lines[i]);
                 Assert.Equal("3 / 3", Get<TextBox>(f, "txtSent").Text);
                 Assert.Equal("0", Get<TextBox>(f, "txtError").Text);
                 Assert.True(Get<Button>(f, "btnStart").Enabled);
@@ -99,11 +99,17 @@ namespace LANNOTRA.Tests
                 Assert.Equal("1", Get<TextBox>(f, "txtTimeout").Text);
                 Assert.Equal("0", Get<TextBox>(f, "txtError").Text);
 
+                // The module refuses the command: an error, whatever the compared reply.
+                Run(f, "$01Z", 1, 1);
+                Assert.Equal("1", Get<TextBox>(f, "txtError").Text);
+                Assert.Equal("Invalid command", Get<TextBox>(f, "txtLastError").Text);
+
                 string[] lines = Saved(f);
-                Assert.Equal(4, lines.Length);
-                Assert.Matches("^1,.*,\\$01M,!0187211,Invalid reply$", lines[1]);
-                Assert.Matches("^2,.*,\\$01M,!0187211,Invalid reply$", lines[2]);
-                Assert.Matches("^1,.*,\\$05M,,Timeout, no reply$", lines[3]);
+                Assert.Equal(5, lines.Length);
+                Assert.Matches("^1,.*,\\$01M,!0187211,\"Invalid reply\"$", lines[1]);
+                Assert.Matches("^2,.*,\\$01M,!0187211,\"Invalid reply\"$", lines[2]);
+                Assert.Matches("^1,[^,]*,\\$05M,,\"Timeout, no reply\"$", lines[3]);
+                Assert.Matches("^1,.*,\\$01Z,\\?01,\"Invalid command\"$", lines[4]);
             }
         }
     }

@@ -61,7 +61,7 @@ namespace LANNOTRA.Tests
                 bool offline = false;
                 CIO io = null;
                 Assert.Equal(new[] { "No such module" }, DocumentTests.Raised(() => Assert.Null(Program.Connect(new[] { "5" }, ref offline))));
-                Assert.Equal(new[] { "Not Supported Module 99999", "Not Supported Module 99999" },
+                Assert.Equal(new[] { "Not Supported Module 99999" },
                     DocumentTests.Raised(() => Assert.Null(Program.Connect(new[] { "3" }, ref offline))));
 
                 io = Program.Connect(new[] { "1" }, ref offline);
@@ -98,6 +98,28 @@ namespace LANNOTRA.Tests
                 Assert.Equal(new[] { AutoConfig.CMDOK, AutoConfig.CMDOK }, slot.CmdExecuteStatus);
                 Assert.Equal(0x41, link.Line.Slot(0).TypeCode);
                 Assert.Same(slot, Document.configArr[0]);
+            }
+        }
+
+        [Fact]
+        public void OfflineStartReportsEachSlotThenTakesItsModule()
+        {
+            File.WriteAllLines(Slots, new[] { "[SLOTS]", "COUNT=2", "S0=87016" });
+            File.WriteAllLines(AutoConfigDir + "t9.ini", new[] { "[Slot0]", "ID=87016", "TOTAL=02", "C00=24M21W", "C01=24Z21W",
+                "[Slot1]", "ID=87016", "TOTAL=01", "C00=24M21W" });
+            List<string> shown = new List<string>();
+            EventCenter.ConfigEventHandler handler = (grade, title, message) => { if (grade == 4) shown.Add(title + ": " + message); };
+            using (SimLink link = new SimLink(0, Slots))
+            {
+                bool offline = false;
+                EventCenter.doConfigEvent += handler;
+                CIO io;
+                try { io = Program.Connect(new[] { "s1", "-offline", "t9.ini" }, ref offline); }
+                finally { EventCenter.doConfigEvent -= handler; }
+                Assert.True(offline);
+                Assert.Equal("87016", io.module.ID);
+                Assert.Equal(new[] { "Auto Config Slot 0: ID 87016, found 87016, command failed, 2 of 2 commands ran",
+                    "Auto Config Slot 1: ID 87016, found , module lost, 0 of 1 commands ran" }, shown);
             }
         }
 

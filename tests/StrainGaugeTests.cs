@@ -135,6 +135,7 @@ namespace LANNOTRA.Tests
             using (Win w = new Win(link, 5, "7016"))
             {
                 w.Get<ComboBox>("cboTypeCode").SelectedIndex = 3;
+                w.Get<ComboBox>("cboDataFormat").SelectedIndex = 1;
                 w.Get<ComboBox>("cboDataFormat").SelectedIndex = 2;
                 w.SetConfig();
                 Assert.Equal(3, w.Sim.TypeCode);
@@ -147,6 +148,11 @@ namespace LANNOTRA.Tests
                 w.Monitor();
                 // Both channels in hex over +/-500 mV: channel 1 reads 40 to 60 % of it.
                 Assert.InRange(Num(w.Label(1).Substring(6).TrimEnd(']')), 195f, 305f);
+
+                // Percent, then hex, then engineering again: each clears the other's bit.
+                w.Get<ComboBox>("cboDataFormat").SelectedIndex = 0;
+                w.SetConfig();
+                Assert.Equal(0, w.Sim.DataFormat & 3);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using NLDP.COMMON.Structure;
 using PlatForm;
 
 namespace LANNOTRA
@@ -12,14 +13,19 @@ namespace LANNOTRA
     /// The start: LANNOTRA [address | sSLOT] [plug-in class] [-offline autoConfigFile].
     /// It reaches the module at the address on the COM port of config.ini (or in the slot),
     /// reads its name and firmware, loads its module INI and runs the plug-in that the INI names
-    /// (or the one given). Offline, the slot's module is taken from the auto-configuration file.
+    /// (or the one given). Offline, the auto-configuration file's commands go to the slot
+    /// modules whose ID matches, each slot's result is reported, and the slot's module is taken
+    /// from the file. An exception in a window's handler is reported and the window goes on.
     /// </summary>
     public static class Program
     {
+        static readonly string[] slotStatusStr = { "OK", "empty", "wrong ID", "module lost", "command failed", "command format error" };
+
         [STAThread]
         static int Main(string[] args)
         {
             Application.EnableVisualStyles();
+            Application.ThreadException += (sender, e) => EventCenter.Raise(e.Exception.Message, e.Exception.GetType().Name);
             foreach (string dir in new string[] { "system\\module", "language", "log_report", "auto_config" })
                 FileUtil.MKDir(Platform.GetAppPath() + "\\" + dir);
             Document.Init();
@@ -59,7 +65,9 @@ namespace LANNOTRA
 
             if (offline)
             {
+                EventCenter.doAutoConfigEvent += ReportSlot;
                 Document.LoadAutoConfigCmd(args[at + 1]);
+                EventCenter.doAutoConfigEvent -= ReportSlot;
                 if (io.slotLocate < 0 || Document.configArr == null || io.slotLocate >= Document.configArr.Length
                     || Document.configArr[io.slotLocate] == null || Document.configArr[io.slotLocate].ConfigID == string.Empty)
                 {
@@ -77,10 +85,23 @@ namespace LANNOTRA
 
             if (!Document.LoadModuleINI(io.module.ID, ref io))
             {
-                EventCenter.Raise(io.module.ID + ": " + io.module.ioDescr, "Not Supported Module " + io.module.ID);
+                // A missing INI or a read error is reported by LoadModuleINI itself.
+                if (io.module.ioDescr != string.Empty)
+                    EventCenter.Raise(io.module.ID + ": " + io.module.ioDescr, "Not Supported Module " + io.module.ID);
                 return null;
             }
             return io;
+        }
+
+        /// <summary>
+        /// One slot's auto-configuration result: the ID the file gives, the ID found, the slot
+        /// status and how many of its commands ran.
+        /// </summary>
+        static void ReportSlot(short slot, AutoConfigStruct config)
+        {
+            int ran = config.CmdExecuteStatus.FindAll(s => s != AutoConfig.CMDNOEXECUTE && s != 4).Count;
+            EventCenter.ConfigEvent((int)EventCenter.gradeTag.ok, "Auto Config Slot " + slot, "ID " + config.ConfigID + ", found " + config.ScanedID
+                + ", " + slotStatusStr[config.SlotStatus] + ", " + ran + " of " + config.ConfigCmd.Count + " commands ran");
         }
 
         /// <summary>

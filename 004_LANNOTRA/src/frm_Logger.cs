@@ -182,8 +182,8 @@ namespace LANNOTRA
 
         /// <summary>
         /// One loop: sends the command, counts a timeout (no reply) or an error (any other failure,
-        /// or a reply that differs from the compared one), keeps the record as the save mode says
-        /// and saves the kept records every saveInterval commands.
+        /// a "?" reply, or a reply that differs from the compared one), keeps the record as the
+        /// save mode says and saves the kept records every saveInterval commands.
         /// </summary>
         private void SendCmd()
         {
@@ -195,6 +195,11 @@ namespace LANNOTRA
             ptn.errType = status;
             if (status == IOAPI.Timeout) ptn.timeoutCnt++;
             else if (status != IOAPI.NoError) ptn.errorCnt++;
+            else if (response.StartsWith("?"))
+            {
+                ptn.errType = IOAPI.InvalidCommand;
+                ptn.errorCnt++;
+            }
             else if (ptn.compareMode && response != ptn.comparedStr)
             {
                 ptn.errType = IOAPI.InvalidReply;
@@ -202,8 +207,9 @@ namespace LANNOTRA
             }
 
             uint sent = (uint)numLoop.Value - ptn.sendLoopCnt;
+            // The result is quoted: a text such as "Timeout, no reply" holds a comma.
             string record = sent + "," + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "," + ptn.cmdPtn.cmd + ","
-                + ptn.cmdPtn.rec + "," + (ptn.errType == IOAPI.NoError ? "OK" : Var.ErrorCodeStr[ptn.errType]);
+                + ptn.cmdPtn.rec + ",\"" + (ptn.errType == IOAPI.NoError ? "OK" : Var.ErrorCodeStr[ptn.errType]) + "\"";
             // Save mode 0 keeps every command, 1 only those that failed.
             if (ptn.saveMode == 0 || ptn.errType != IOAPI.NoError) records.Add(record);
             if (sent % (uint)ptn.saveInterval == 0) SaveRecords();

@@ -1652,8 +1652,8 @@ namespace LANNOTRA
 
         #region "Config UI  87016 and 87017"
         /// <summary>
-        /// Engineering and Percent are written as the format value with selector 0x00. Hex writes
-        /// selector 0x01 with value 0x01.
+        /// Engineering and Percent set FF bit 0 to the format value and clear bit 1; Hex clears bit 0
+        /// and sets bit 1.
         /// </summary>
         private void cboDataFormat_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -1665,8 +1665,10 @@ namespace LANNOTRA
                     case (byte)(Var.DataFormat.Engineering):
                     case (byte)(Var.DataFormat.Percent):
                         ioConfig.SetFFBit(0x00, value);
+                        ioConfig.SetFFBit(0x01, 0x00);
                         break;
                     case (byte)(Var.DataFormat.Hex):
+                        ioConfig.SetFFBit(0x00, 0x00);
                         ioConfig.SetFFBit(0x01, 0x01);
                         break;    
                 }
