@@ -35,6 +35,12 @@ namespace LANNOTRA.Tests
                     Assert.Equal(new object[] { 5, 6, 2, 0x40, 12 }, new object[] { gps.Address, gps.Baud, gps.Mode, gps.DataFormat, gps.DelayTime });
                     Assert.Equal(new object[] { (byte)5, (byte)6, (byte)2, true }, new object[] { ctrl.Address, ctrl.BaudRate, ctrl.Parity, ctrl.Checksum });
                     Assert.Equal("12", Get<TextBox>(ctrl, "txtDelayTime").Text);
+
+                    // A delay that is not a number leaves the delay, the other settings are applied.
+                    Get<TextBox>(ctrl, "txtDelayTime").Text = "";
+                    Get<ComboBox>(ctrl, "cboBaudrate").SelectedIndex = 0;    // 115200
+                    Call(ctrl, "btnSetting_Click", null, EventArgs.Empty);
+                    Assert.Equal(new object[] { 10, 12 }, new object[] { gps.Baud, gps.DelayTime });
                 }
 
                 // No reply, and a reply whose checksum is wrong.
@@ -72,6 +78,7 @@ namespace LANNOTRA.Tests
                     ctrl.UpdateModuleConfig();
                     Assert.Equal(new object[] { 7, 8, 3, 0x42, 1 }, new object[] { gps.Address, gps.Baud, gps.Mode, gps.TypeCode, gps.Protocol });
                     Assert.Equal(7, io.netAddress);
+                    Assert.Equal(new object[] { (byte)8, (byte)1 }, new object[] { ctrl.BaudRate, ctrl.Parity });
 
                     // An unknown register gives an exception reply.
                     byte[] reply = null;
@@ -81,6 +88,26 @@ namespace LANNOTRA.Tests
                     ctrl.UpdateModuleConfig();
                     Assert.Equal(new object[] { 0, (short)0 }, new object[] { gps.Protocol, io.useProtocol });
                     Assert.Equal(IOAPI.NoError, Protocol.GetModuleName(io, ref id));
+                }
+
+                // Protocol 3 is shown at position 2, and Set with nothing changed keeps it.
+                gps.Protocol = 1;
+                io.useProtocol = 3;
+                io.supportedProtocol = 3;
+                using (ConfigCtrl ctrl = new ConfigCtrl(io, false))
+                {
+                    ctrl.LoadUI();
+                    ctrl.GetConfig();
+                    Call(ctrl, "btnSetting_Click", null, EventArgs.Empty);
+                    Assert.Equal(3, io.useProtocol);
+                }
+
+                // A slot module's address is shown as 0 and locked, whatever its protocol.
+                io.slotLocate = 1;
+                using (ConfigCtrl ctrl = new ConfigCtrl(io, false))
+                {
+                    ctrl.LoadUI();
+                    Assert.False(Get<TextBox>(ctrl, "txtDelayTime").Enabled || Get<NumericUpDown>(ctrl, "txtAddress").Enabled);
                 }
             }
         }

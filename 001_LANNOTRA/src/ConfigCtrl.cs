@@ -266,6 +266,7 @@ namespace LANNOTRA
                     cboBaudrate.Enabled = false;
                     cboParity.Enabled = false;
                     cboChecksum.Enabled = false;
+                    txtAddress.Minimum = 0;
                     txtAddress.Value = 0;
                     txtAddress.Enabled = false;
                     txtDelayTime.Enabled = false;
@@ -442,7 +443,13 @@ namespace LANNOTRA
 		                if (ifNewSetting)
 		                {  
 			                cmdDebug = new CmdDebug("SetCommunicationPara");
-                            Protocol.SetCommunicationPara(gIO, ref cmdDebug, tmpBaudrate, tmpParity, tmpProtocol);
+                            retcode = Protocol.SetCommunicationPara(gIO, ref cmdDebug, tmpBaudrate, tmpParity, tmpProtocol);
+                            if (retcode == (short)ERRORCODE.NoError)
+                            {
+                                useBaudrate = tmpBaudrate;
+                                useParity = tmpParity;
+                                useProtocol = tmpProtocol;
+                            }
                         }
 
 
@@ -762,9 +769,9 @@ namespace LANNOTRA
                 Checksum = true;
             else
                 Checksum = false;
-            // Convert.ToInt16 throws on empty or non-numeric text and on values outside the short
-            // range; nothing here catches it, so the setting would not be applied.
-            SetDelayTime(System.Convert.ToInt16(txtDelayTime.Text));
+            // A delay that is not a number is not sent; the other settings still are.
+            short delayT;
+            if (short.TryParse(txtDelayTime.Text, out delayT)) SetDelayTime(delayT);
 			// Combo positions 0-3 follow the order LoadUI adds parity entries; an unselected list
 			// (-1) leaves parity and stop bit unchanged.
 			switch (cboParity.SelectedIndex)
@@ -786,9 +793,8 @@ namespace LANNOTRA
                     StopBit = (byte)1;
                     break;
             }
-            // Protocol takes the combo position directly, while ShowCommunicationUI maps protocol
-            // 3 to position 2, so choosing position 2 writes protocol 2.
-            CProtocol = (byte)cboProtocol.SelectedIndex;
+            // Position 2 stands for protocol 3, as ShowCommunicationUI shows it.
+            CProtocol = (byte)(cboProtocol.SelectedIndex == 2 ? 3 : cboProtocol.SelectedIndex);
             // Update and then re-read, so the panel shows what the device reports rather than the
             // values just typed.
             UpdateModuleConfig();
