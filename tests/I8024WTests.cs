@@ -20,7 +20,7 @@ namespace LANNOTRA.Tests
 
         public I8024WTests()
         {
-            File.WriteAllText(slots, "[SLOTS]\r\nCOUNT=8\r\nS1=8024W\r\nS2=87016\r\n");
+            File.WriteAllText(slots, "[SLOTS]\r\nCOUNT=8\r\nS1=8024W\r\nS2=87016\r\nS4=8024W\r\n");
         }
 
         public void Dispose()
@@ -104,6 +104,7 @@ namespace LANNOTRA.Tests
         public void SliderWritesVoltageOrCurrentByTheType()
         {
             using (frmI8024W frm = Open(1))
+            using (Open(4))    // a second card's window leaves this one on its slot
             {
                 TrackBar slider = Get<TrackBar>(frm, "tkOut2");
                 ComboBox type = Get<ComboBox>(frm, "cboType2");

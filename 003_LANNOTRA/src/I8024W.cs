@@ -14,8 +14,8 @@ namespace LANNOTRA
             try
             {
                 frmI8024W frm = new frmI8024W(io);
-                if (frm.ShowDialog() == DialogResult.OK)
-                    frm.Text = io.module.ID + "====Slot[" + io.slotLocate + "]";
+                frm.Text = io.module.ID + "====Slot[" + io.slotLocate + "]";
+                frm.ShowDialog();
                 // A form shown with ShowDialog is only hidden when closed, so it must be disposed
                 // here.
                 frm.Dispose();                

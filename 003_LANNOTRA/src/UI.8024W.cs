@@ -90,9 +90,9 @@ namespace LANNOTRA
         private System.Windows.Forms.Label lbOut3;
         private System.Windows.Forms.Label lbOut2;
         /// <summary>
-        /// Static, so every open instance of this form reads and writes the same slot number.
+        /// The slot of this form's card.
         /// </summary>
-        private static Int16 slotIndex;
+        private Int16 slotIndex;
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
