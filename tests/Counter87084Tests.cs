@@ -84,6 +84,12 @@ namespace LANNOTRA.Tests
                 Call(f, "GetChPresetMax", (short)1);
                 Assert.Equal("7", Get<TextBox>(f, "txtPreset1").Text);
                 Assert.Equal("4000000000", Get<TextBox>(f, "txtMax1").Text);
+
+                // Up/down has no maximum: Set writes the preset alone.
+                Get<ComboBox>(f, "cboChMode1").SelectedIndex = 2;         // [54] Up/Down
+                Get<TextBox>(f, "txtPreset1").Text = "200";
+                Call(f, "SetChPresetMax", Get<Button>(f, "btnPresetMax1"), EventArgs.Empty);
+                Assert.Equal(new object[] { 200u, "none" }, new object[] { sim.Preset[1], Get<TextBox>(f, "txtMax1").Text });
             });
         }
 

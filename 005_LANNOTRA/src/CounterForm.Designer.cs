@@ -2759,10 +2759,12 @@ namespace LANNOTRA
                     txtCntMax[chIndex].Enabled = false;
                     txtCntMax[chIndex].Text = "none";
                     btnPresetMax[chIndex].Enabled = true;
+                    GetChPresetMax(chIndex);
 
                     ckChLPFEnable[chIndex].Enabled = true;
                     txtLPFTime[chIndex].Enabled = true;
                     btnLPF[chIndex].Enabled = true;
+                    GetFilterTime(chIndex);
 
                     ckChCntEnable[chIndex].Enabled = true;
                     ckCntStopOV[chIndex].Enabled = false;
@@ -2787,6 +2789,8 @@ namespace LANNOTRA
                 {
                     txtCntPset[chIndex].Text = pSet.ToString();
                 }
+                // A mode without a maximum (its box disabled) keeps showing none.
+                if (!txtCntMax[chIndex].Enabled) return;
                 dbg = new CmdDebug("GetChMax_" + chIndex.ToString());
                 iRet = CFProtocol.GetMaxCounter_CF(gIO, ref dbg, chIndex, ref cntMax);
                 if (iRet == 0)
@@ -2805,10 +2809,18 @@ namespace LANNOTRA
             CmdDebug dbg = new CmdDebug("SetChPreset_" + chIndex.ToString());
             if (!OfflineFlag)
             {
-                iRet = CFProtocol.SetPresetCounterValue_CF(gIO, ref dbg, chIndex, Convert.ToUInt32(txtCntPset[chIndex].Text));
+                UInt32 pSet;
+                if (!UInt32.TryParse(txtCntPset[chIndex].Text, out pSet)) return;
+                iRet = CFProtocol.SetPresetCounterValue_CF(gIO, ref dbg, chIndex, pSet);
 
-                dbg = new CmdDebug("SetChMax_" + chIndex.ToString());
-                iRet = CFProtocol.SetMaxCounter_CF(gIO, ref dbg, chIndex, Convert.ToUInt32(txtCntMax[chIndex].Text));
+                // Only a mode with a maximum (its box enabled) sets it.
+                if (txtCntMax[chIndex].Enabled)
+                {
+                    UInt32 cntMax;
+                    if (!UInt32.TryParse(txtCntMax[chIndex].Text, out cntMax)) return;
+                    dbg = new CmdDebug("SetChMax_" + chIndex.ToString());
+                    iRet = CFProtocol.SetMaxCounter_CF(gIO, ref dbg, chIndex, cntMax);
+                }
 
                 if (iRet == 0)
                     GetChPresetMax(chIndex);
@@ -3103,10 +3115,10 @@ namespace LANNOTRA
             if (!OfflineFlag)
             {
                 Int32 fTime = 0;
-                if (Convert.ToInt32(txtLPF[chIndex].Text) > 65535)
+                if (!Int32.TryParse(txtLPF[chIndex].Text, out fTime) || fTime < 0)
+                    return;
+                if (fTime > 65535)
                     fTime = 65535;
-                else
-                    fTime = Convert.ToInt32(txtLPF[chIndex].Text);
                 iRet = CFProtocol.SetLowPassFilter_CF(gIO, ref dbg, chIndex, fTime);
                 if (iRet == 0)
                     GetFilterTime(chIndex);
@@ -3135,10 +3147,13 @@ namespace LANNOTRA
             if (!OfflineFlag)
             {
                 Int16 sVal = 0;
-                if (Convert.ToInt16(txtFreqTimeout.Text) > 255)
+                Int32 tVal;
+                if (!Int32.TryParse(txtFreqTimeout.Text, out tVal) || tVal < 0)
+                    return;
+                if (tVal > 255)
                     sVal = 255;
                 else
-                    sVal = Convert.ToInt16(txtFreqTimeout.Text);
+                    sVal = (Int16)tVal;
                 iRet = CFProtocol.SetFreqTimeout_CF(gIO, ref dbg, sVal);
                 if (iRet == 0)
                     GetFreqTimeout();
