@@ -139,6 +139,14 @@ namespace LANNOTRA.Tests
                     Call(wdt, "btnResetWDT_Click", null, EventArgs.Empty);
                     Assert.False(wdt.WDTStatus());
 
+                    // A timeout that is not a number, or over 25.5 s, is not sent.
+                    foreach (string typed in new[] { "x", "30" })
+                    {
+                        Get<TextBox>(wdt, "txtWDTTime").Text = typed;
+                        Call(wdt, "btnSetWDT_Click", null, EventArgs.Empty);
+                    }
+                    read.GetWDTConfig();
+
                     // No reply: the panel keeps what it shows.
                     io.netAddress = 9;
                     read.GetWDTConfig();

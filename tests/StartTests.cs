@@ -120,6 +120,7 @@ namespace LANNOTRA.Tests
                 Assert.Equal("87016", io.module.ID);
                 Assert.Equal(new[] { "Auto Config Slot 0: ID 87016, found 87016, command failed, 2 of 2 commands ran",
                     "Auto Config Slot 1: ID 87016, found , module lost, 0 of 1 commands ran" }, shown);
+                using (new frmStrain_Gauge(io, offline)) { }    // the slot's window opens offline
             }
         }
 

@@ -140,15 +140,16 @@ namespace LANNOTRA
 
             if (ifOffline)
             {
-                // The stored configuration is used only when it belongs to this slot's module;
-                // otherwise the defaults of 255 and disabled apply.
-                if (Document.configArr[gIO.slotLocate] != null && Document.configArr[gIO.slotLocate].ConfigID == gIO.module.ID)
+                // The stored configuration is used only when it belongs to this slot's module and
+                // holds command 57; otherwise the defaults of 255 and disabled apply.
+                if (Document.configArr[gIO.slotLocate] != null && Document.configArr[gIO.slotLocate].ConfigID == gIO.module.ID
+                    && Document.configArr[gIO.slotLocate].ConfigCmd.Count > 57)
                 {
                     offlineConfig = Document.configArr[gIO.slotLocate];
-                    // Offline values come from fixed character positions of command 57 in the
-                    // stored configuration, read as hexadecimal.
-                    wdtTimeout = System.Convert.ToInt16(offlineConfig.ConfigCmd[57].Substring(3, 1), 16);
-                    wdtEnable = System.Convert.ToInt16(offlineConfig.ConfigCmd[57].Substring(4, 2), 16);
+                    // Offline values come from command 57 in the stored configuration, ~AA3EVV
+                    // stored as "7E3EVV..": the enable digit E, then the timeout VV, in hex.
+                    wdtEnable = System.Convert.ToInt16(offlineConfig.ConfigCmd[57].Substring(3, 1), 16);
+                    wdtTimeout = System.Convert.ToInt16(offlineConfig.ConfigCmd[57].Substring(4, 2), 16);
                 }
                 else
                 {
@@ -160,16 +161,16 @@ namespace LANNOTRA
         private void btnSetWDT_Click(object sender, System.EventArgs e)
         {
             short status = 0;
-            // The watchdog is reset before the new timeout is sent, even when the values in the
-            // text box turn out to be invalid.
+            // The watchdog is reset first; a timeout that is not a number from 0 to 25.5 s is
+            // then not sent.
             CmdDebug resetCmd = new CmdDebug("ResetWDT");
             if (!OffLineFlag)
                 status = DIOProtocol.ResetWDT(gIO, ref resetCmd);
 
-            // Typed seconds become tenths of a second, e.g. "2.5" gives 25 and "25.5" gives 255;
-            // the cast truncates and nothing here checks the range. Non-numeric text makes
-            // ToSingle throw before any timer is set.
-            wdtTimeout = (short)(System.Convert.ToSingle(txtWDTTime.Text) * 10);
+            // Typed seconds become tenths of a second, e.g. "2.5" gives 25 and "25.5" gives 255.
+            float seconds;
+            if (!float.TryParse(txtWDTTime.Text, out seconds) || seconds < 0 || seconds > 25.5f) return;
+            wdtTimeout = (short)(seconds * 10);
             if (ckWDTEnable.Checked)
                 wdtEnable = 1;
             else
