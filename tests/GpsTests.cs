@@ -15,8 +15,9 @@ namespace LANNOTRA.Tests
         [Fact]
         public void FormShowsFixAndDrivesOutputsPowerOnAndSafe()
         {
-            using (SimLink link = new SimLink(1, null, "01=87211"))
+            using (SimLink link = new SimLink(1, null, "01=87211", "06=87211"))
             using (frmGPS form = new frmGPS(SimLink.Module(1, 1, "87211"), false))
+            using (new frmGPS(SimLink.Module(1, 6, "87211"), false))    // a second module's window leaves this one on its module
             {
                 Simulator.Gps gps = (Simulator.Gps)link.Line.Modules[1];
                 Assert.Equal((short)0, Call(form, "ReadGPS"));

@@ -2197,8 +2197,8 @@ namespace LANNOTRA
         private byte[] HiFreqBit = new byte[8];
         private byte[] CntEnBit = new byte[8];
 
-        // 是全域變數，讀取時需要使用的 CIO class。
-        private static CIO gIO;
+        // The CIO of this window's module, used for every read.
+        private CIO gIO;
 
         public CounterForm( CIO io, bool ifOffline)
         {
@@ -2310,7 +2310,7 @@ namespace LANNOTRA
         {
             try
             {
-                if (activated)
+                if (activated && io == gIO)
                 {
                     gIO = io;
                     if ((gIO.FF & 3) == 0)

@@ -312,10 +312,9 @@ namespace LANNOTRA
 
         #region Init module members
         /// <summary>
-        /// Static, so it is shared by every instance of this form. Each constructor and each IO
-        /// update replaces it.
+        /// The CIO of this window's module; OnUpdateIO takes only updates of it.
         /// </summary>
-        static CIO gIO;
+        CIO gIO;
         #endregion        
         #region My Constants
         public string assemName = string.Empty;
@@ -462,7 +461,7 @@ namespace LANNOTRA
         {
             try
             {
-                if (activated)
+                if (activated && io == gIO)
                 {
                     gIO = io;
                     // Bit 2 of FF selects the combo index. For example, FF = 0x04 gives (0x04 &

@@ -22,10 +22,9 @@ namespace LANNOTRA
 		private ConfigCtrl ioConfig;
 
 		/// <summary>
-		/// This is static, so every open frmGPS shares one CIO. OnUpdateIO replaces it for all of
-		/// them.
+		/// The CIO of this window's module; OnUpdateIO takes only updates of it.
 		/// </summary>
-		private static CIO gIO;
+		private CIO gIO;
 		private bool frmActivated = false;
 		private bool activated = false;
 		private bool runFlag = false;
@@ -229,9 +228,9 @@ namespace LANNOTRA
 		{
 			try
 			{
-				// The new CIO is taken only after the form has been activated. Updates that arrive
-				// during construction or load are ignored.
-				if (activated) gIO = io; 
+				// The new CIO is taken only after the form has been activated, and only for this
+				// window's module. Updates that arrive during construction or load are ignored.
+				if (activated && io == gIO) gIO = io;
 			}
 			catch(Exception){;}
 		}
@@ -404,7 +403,7 @@ namespace LANNOTRA
                         if (powerOnBit[0] == 1) ckDO0.Checked = true;
                         else ckDO0.Checked = false;
 
-                        if (ID == "87211")
+                        if (ID.IndexOf("87211") >= 0)
                         {
                             if (powerOnBit[1] == 1) ckDO1.Checked = true;
                             else ckDO1.Checked = false;
@@ -415,7 +414,7 @@ namespace LANNOTRA
                         if (safeBit[0] == 1) ckDO0.Checked = true;
                         else ckDO0.Checked = false;
 
-                        if (ID == "87211")
+                        if (ID.IndexOf("87211") >= 0)
                         {
                             if (safeBit[1] == 1) ckDO1.Checked = true;
                             else ckDO1.Checked = false;
@@ -535,7 +534,7 @@ namespace LANNOTRA
                     if (doBit[0] == 1) ckDO0.Checked = true;
                     else ckDO0.Checked = false;
 
-                    if (ID == "87211")
+                    if (ID.IndexOf("87211") >= 0)
                     {
                         if (doBit[1] == 1) ckDO1.Checked = true;
                         else ckDO1.Checked = false;
