@@ -261,6 +261,12 @@ namespace LANNOTRA.Tests
             Assert.Equal(new[] { "SYSTEM_UNIT = 0", "COMMENTS = 0", "Slot2=87017" }, Document.LoadConfigComments("t9.ini"));
             Assert.Empty(Document.LoadConfigComments("none.ini"));
             Assert.Equal(0, Document.GetSlotAutoConfigCmd("none.ini", 2, ref id, cmds));
+
+            // A platform of fewer than eight slots saves its slots too.
+            Document.configArr = new AutoConfigStruct[] { null, null, slot2 };
+            Assert.Empty(Raised(() => Document.SaveSlotAutoConfigCmd("t8.ini")));
+            Made(At("auto_config/t8.ini"));
+            Assert.Equal(11, Document.GetSlotAutoConfigCmd("t8.ini", 2, ref id, cmds));
         }
     }
 }

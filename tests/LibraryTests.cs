@@ -28,15 +28,17 @@ namespace LANNOTRA.Tests
         [Fact]
         public void IniReadsWritesSavesAndRemoves()
         {
-            File.WriteAllLines(dir + "a.ini", new[] { "; comment", "[One]", "key=1", "key=2", "long=", "part1", "part2", "", "[Two]", "a=1", "bb=2" });
+            File.WriteAllLines(dir + "a.ini", new[] { "; comment", "[One]", "key=1", "key=2", "long=", "part1", "part2", "", "url=a=b", "[Two]", "a=1", "bb=2" });
             INI ini = new INI(dir + "a.ini", false);
             string val = string.Empty;
-            // The last of two equal keys wins; an empty value joins the following lines; a line of
-            // three characters (also "[A]") is skipped.
+            // The last of two equal keys wins; an empty value joins the following lines; a value
+            // keeps its own "="; a line of three characters (also "[A]") is skipped.
             Assert.True(ini.ReadINI("One", "key", "d", ref val));
             Assert.Equal("2", val);
             ini.ReadINI("One", "long", "d", ref val);
             Assert.Equal("part1part2", val);
+            ini.ReadINI("One", "url", "d", ref val);
+            Assert.Equal("a=b", val);
             Assert.False(ini.ReadINI("Two", "a", "d", ref val));
             Assert.Equal("d", val);
 
@@ -83,6 +85,33 @@ namespace LANNOTRA.Tests
             Assert.True(log.OpenOverwrite("head"));
             log.Overwrite("x", false);
             Assert.Equal(new[] { "head", "x" }, File.ReadAllLines(dir + "a.csv"));
+
+            // Without a header no empty first line is written; a blank line is dropped; a field
+            // that is no number throws and leaves the file as it was.
+            string s = dir + "s.csv";
+            File.WriteAllLines(s, new[] { "b,3", "a,1" });
+            Log sorted = new Log(dir, "s.csv");
+            sorted.ReadSaveAsOrder(0, ',', 1, false);
+            Assert.Equal(new[] { "a,1", "b,3" }, File.ReadAllLines(s));
+            File.AppendAllText(s, "\nc,2\n");
+            sorted.ReadSaveAsOrder(1, ',', 1, false);
+            Assert.Equal(new[] { "b,3", "c,2", "a,1" }, File.ReadAllLines(s));
+            File.AppendAllText(s, "d,x\n");
+            Assert.Throws<FormatException>(() => sorted.ReadSaveAsOrder(0, ',', 1, false));
+            Assert.Equal(new[] { "b,3", "c,2", "a,1", "d,x" }, File.ReadAllLines(s));
+        }
+
+        [Fact]
+        public void LogFileThatCannotBeOpenedGivesFalse()
+        {
+            File.WriteAllText(dir + "a.csv", "a,1\n");
+            string data = string.Empty;
+            using (new FileStream(dir + "a.csv", FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.False(new Log(dir, "a.csv").OpenAppend("h"));
+                Assert.Equal(0, new Log(dir, "a.csv").Read(',', 0, "a", ref data));
+            }
+            Assert.False(new Log(dir, "none/a.csv").OpenOverwrite("h"));
         }
 
         [Fact]
@@ -99,12 +128,20 @@ namespace LANNOTRA.Tests
             Assert.Equal("2", value);
             Assert.Equal(2, log.ReadKey("z", ref value));
             Assert.Equal("0", value);
+
+            // The value is replaced whole, also when its text is in the key or it is empty.
+            log.WriteKey("aa", "a");
+            log.WriteKey("aa", "b");
+            log.WriteKey("e", "");
+            log.WriteKey("e", "1");
+            Assert.Equal(new[] { "a,5", "b,2", "aa,b", "e,1" }, File.ReadAllLines(dir + "k.csv"));
         }
 
         [Fact]
         public void FileUtilPathsFoldersListsAndDates()
         {
             Assert.Equal("C:\\x\\a\\b", FileUtil.AbolutePath("..\\a\\b", "C:\\x\\y"));
+            Assert.Equal("C:\\x\\a\\b", FileUtil.AbolutePath("..\\a\\b", "C:\\x\\y\\"));
             Assert.Equal("..\\c\\d.txt", FileUtil.RelativePath("C:\\a\\b", "C:\\a\\c\\d.txt"));
             Assert.Throws<ArgumentException>(() => FileUtil.RelativePath("C:\\a", "D:\\a"));
 
@@ -116,6 +153,8 @@ namespace LANNOTRA.Tests
             Assert.Equal(3, FileUtil.FileList(dir, true).Count);
             Assert.Equal(new[] { "sub" }, FileUtil.GetDirectoryList(dir));
             Assert.Contains("T9_2024-11-20_x.txt", FileUtil.FileNameList(dir));
+            // A hyphenated part that is no date is skipped.
+            File.WriteAllText(dir + "T9_a-b.txt", "");
             Assert.Equal(new[] { "2024-11-20", "2024-3-7" }, FileUtil.GetDateList(dir));
 
             FileUtil.DeleteFile(dir + "sub/s.txt");

@@ -115,10 +115,13 @@ namespace LANNOTRA.Tests
                 ClientInterface ci = IOAPI.InterfaceContainer.Single();
                 Assert.Equal(new object[] { 9600, Parity.Even, StopBits.Two, (short)1 }, new object[] { ci._IOPort.BaudRate, ci._IOPort.Parity, ci._IOPort.StopBits, ci.useChecksum });
                 CIO found = ci.Single();
-                Assert.Equal(new object[] { "I-87211", 3, 6, 250, 2, -1, 1 },
+                Assert.Equal(new object[] { "87211", 3, 6, 250, 2, -1, 1 },
                     new object[] { found.module.ID, (int)found.netAddress, (int)found.useBaudrate, (int)found.useTimeout, (int)found.module.doCh, (int)found.slotLocate, (int)found.useChecksum });
                 ServiceCmd s = found.module.cmdList.Single();
                 Assert.Equal(new object[] { "$03M", (short)26, 500u }, new object[] { s.readCmd, s.readTypeCode, s.updateInterval });
+                // Saved again, the device keeps one "I-".
+                Assert.True(Document.SaveSearchIOInfo());
+                Assert.Contains("DeviceName=I-87211", File.ReadAllLines(ioIni));
 
                 // Nothing is loaded over interfaces already there, nor from a file without any.
                 Assert.True(Document.LoadSearchIOInfo());
@@ -126,6 +129,15 @@ namespace LANNOTRA.Tests
                 IOAPI.InterfaceContainer.Clear();
                 File.Delete(ioIni);
                 Assert.False(Document.LoadSearchIOInfo());
+
+                // A network interface keeps its place and its address before a serial one.
+                IOAPI.InterfaceContainer.Add(new ClientInterface(0) { interfaceType = 1, IP = "10.0.0.5" });
+                IOAPI.uart_Create(1, 9600, 8, 0, 1);
+                IOAPI.InterfaceContainer[1].Add(io);
+                Assert.True(Document.SaveSearchIOInfo());
+                IOAPI.InterfaceContainer.Clear();
+                Assert.True(Document.LoadSearchIOInfo());
+                Assert.Equal(new[] { "10.0.0.5:0", ":1" }, IOAPI.InterfaceContainer.Select(c => c.IP + ":" + c.Count));
             }
             finally
             {

@@ -149,6 +149,24 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
+        public void AutoConfigGoesOnPastAModuleThatDoesNotAnswer()
+        {
+            File.WriteAllLines(Slots, new[] { "[SLOTS]", "COUNT=3", "S0=87017", "S1=87017", "S2=87017" });
+            using (SimLink link = new SimLink(0, Slots))
+            {
+                // Slot 1 answers only with a checksum, so its name is not read.
+                link.Line.Slot(1).DataFormat = 0x40;
+                Dictionary<int, AutoConfigStruct> r = AutoConfigure(link,
+                    "[Slot0]", "ID=87017", "TOTAL=03", "C00=2500400A4021W", "C01=24221R", "C02=24M21W",   // checksum on: "R" gets no reply
+                    "[Slot1]", "ID=87017", "TOTAL=01", "C00=24M21W",
+                    "[Slot2]", "ID=87017", "TOTAL=01", "C00=24M21W");
+                Assert.Equal(new[] { AutoConfig.CMDOK, AutoConfig.CMDNORESPONSE, AutoConfig.CMDNOEXECUTE }, r[0].CmdExecuteStatus);
+                Assert.Equal(new short[] { AutoConfig.SLOTCMDFAIL, AutoConfig.SLOTLOSTIO, AutoConfig.SLOTOK }, Enumerable.Range(0, 3).Select(i => r[i].SlotStatus));
+                Assert.Equal(new[] { AutoConfig.CMDNOEXECUTE }, r[1].CmdExecuteStatus);
+            }
+        }
+
+        [Fact]
         public void AutoConfigReadAndPassCommandsSkipTheNext()
         {
             File.WriteAllLines(Slots, new[] { "[SLOTS]", "COUNT=2", "S0=87017", "S1=87017" });

@@ -462,13 +462,15 @@ namespace LANNOTRA
                         else stopbit = 0x01;
 
                         // The interface for entry i is taken from the container after this call,
-                        // so each interface entry in the file must add one interface in order.
+                        // so each interface entry in the file adds one interface in order.
                         IOAPI.uart_Create(port, baudrate, databit, parity, stopbit);
                     }
                     else
                     {
                         ini.ReadINI("Interface_" + String.Format("{0:00}", i), "IP", "192.168.0.1", ref line);
                         string IP = line;
+                        // A network interface holds its place, so entry i stays interface i.
+                        IOAPI.InterfaceContainer.Add(new ClientInterface(port) { interfaceType = interfaceType, IP = IP });
                     }
                     ClientInterface ci = IOAPI.InterfaceContainer[i];
 
@@ -497,7 +499,8 @@ namespace LANNOTRA
                         sio.useStopBit = stopbit;
 
                         ini.ReadINI(sec, "DeviceName", "0", ref line);
-                        sio.module.ID = line;
+                        // The "I-" or "M-" that the save side puts before the ID is taken off.
+                        sio.module.ID = line.Substring(line.IndexOf('-') + 1);
                         ini.ReadINI(sec, "Description", "0", ref line);
                         sio.module.ioDescr = line;
                         ini.ReadINI(sec, "IOType", "0", ref line);
@@ -977,7 +980,8 @@ namespace LANNOTRA
                                         Platform.ChangeToSlot((byte)slot);
                                         // Only a successful name read (status 0) goes on to
                                         // compare IDs and send commands. Otherwise the slot status
-                                        // stays -1 and is reported as SLOTOK below.
+                                        // stays -1 and is reported as SLOTLOSTIO below if the file
+                                        // gives an ID for the slot, else as SLOTOK.
                                         status = Protocol.GetModuleName(slot, ref sio);
 
                                         if (status == 0)
@@ -1020,6 +1024,8 @@ namespace LANNOTRA
                                                         }
                                                         catch (Exception excmd)
                                                         {
+                                                            // A command that could not be sent got no reply.
+                                                            status = IOAPI.Timeout;
                                                             Console.WriteLine("SendCmd Exception " + cmd.ToString() + "  " + ins.DebugCmd[cmd] + "  " + error.ToString() + "  " + excmd.Message);
                                                         }
 
@@ -1082,11 +1088,12 @@ namespace LANNOTRA
                                                                 // response without its first character equals this
                                                                 // command from its fourth character on, cmd += 4
                                                                 // plus the loop increment skips the next four
-                                                                // commands. Skipped commands stay CMDNOEXECUTE.
+                                                                // commands. Skipped commands stay CMDNOEXECUTE. An
+                                                                // "R" without a reply skips nothing.
                                                                 if (error == true)
                                                                 {
                                                                     error = false;
-                                                                    string previous = ins.DebugRec[cmd - 1].Substring(1);
+                                                                    string previous = ins.DebugRec[cmd - 1].Length > 0 ? ins.DebugRec[cmd - 1].Substring(1) : null;
                                                                     string current = ins.DebugCmd[cmd].Substring(3);
                                                                     if (previous == current)
                                                                         cmd += 4;
@@ -1147,10 +1154,10 @@ namespace LANNOTRA
                                 try
                                 {
                                     Thread.Sleep(20);
-                                    // -1 means no check assigned a status, which is treated as
-                                    // success before the slot is reported.
+                                    // -1 means no check assigned a status: success, unless the file
+                                    // expects a module whose name could not be read.
                                     if (ins.SlotStatus == -1)
-                                        ins.SlotStatus = AutoConfig.SLOTOK;
+                                        ins.SlotStatus = ins.ConfigID != string.Empty && ins.ScanedID == string.Empty ? AutoConfig.SLOTLOSTIO : AutoConfig.SLOTOK;
                                     // Each slot is reported as soon as it is done, including slots
                                     // with no ID in the file.
                                     configArr[slot] = ins;
@@ -1250,9 +1257,9 @@ namespace LANNOTRA
             {
                 ini = new INI(autoConfigPath + file, false);
 
-                // Only slots 0 to 7 are written, whatever the platform slot count is. Slots with a
-                // null entry or no commands are left out.
-                for (int i = 0; i < 8; i++)
+                // Every slot of configArr is written, except slots with a null entry or no
+                // commands.
+                for (int i = 0; i < configArr.Length; i++)
                 {
                     if (configArr[i] != null)
                     {

@@ -16,7 +16,8 @@ namespace LANNOTRA
         {
             // Splits on backslash only, so forward-slash paths are treated as one segment.
             String[] relative = relativePath.Split('\\');
-            String[] absolute = absoluteTo.Split('\\');
+            // A trailing backslash on absoluteTo adds no empty segment.
+            String[] absolute = absoluteTo.TrimEnd('\\').Split('\\');
 
             String result = "";
 
@@ -308,16 +309,16 @@ namespace LANNOTRA
 
                         for (int i = 0; i < t.Length; i++)
                         {
-                            // Any '_'-separated part that has a '-' after its first character is
-                            // taken as a date. One file name can therefore add several dates.
+                            // Any '_'-separated part that has a '-' after its first character and
+                            // reads as a date is taken. One file name can therefore add several
+                            // dates; a part that is no date is skipped.
                             if (t[i].IndexOf('-') > 0)
                             {
                                 // Text from the first '.' on, such as an extension, is cut before
                                 // parsing.
-                                if (t[i].IndexOf('.') > 0)
-                                    dates.Add(Convert.ToDateTime(t[i].Substring(0, t[i].IndexOf('.'))));
-                                else
-                                    dates.Add(Convert.ToDateTime(t[i]));                            
+                                DateTime date;
+                                if (DateTime.TryParse(t[i].IndexOf('.') > 0 ? t[i].Substring(0, t[i].IndexOf('.')) : t[i], out date))
+                                    dates.Add(date);
                             }
 
                         }                   

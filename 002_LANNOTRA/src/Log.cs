@@ -67,7 +67,7 @@ namespace LANNOTRA
             }
             catch (IOException ioe)
             {
-                ALog.Close();
+                if (ALog != null) ALog.Close();
                 Console.WriteLine("OpenAppend " + filePathWithName + " Failed " + ioe.Message);
                 return opened;
             }
@@ -153,7 +153,7 @@ namespace LANNOTRA
             }
             catch (IOException ioe)
             {
-                OLog.Close();
+                if (OLog != null) OLog.Close();
                 Console.WriteLine("OpenOverwrite " + filePathWithName + " Failed " + ioe.Message);
                 return false;
             }
@@ -259,6 +259,7 @@ namespace LANNOTRA
             }
             catch (IOException ioe)
             {
+                if (RLog != null) RLog.Close();
                 Console.WriteLine("OpenReader " + filePathWithName + " Failed " + ioe.Message);
                 return ReadList;
             }
@@ -368,7 +369,7 @@ namespace LANNOTRA
             }
             catch (IOException ioe)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 Console.WriteLine("OpenReader " + filePathWithName + " Failed " + ioe.Message);
                 return i;
             }
@@ -427,7 +428,7 @@ namespace LANNOTRA
             }
             catch (IOException ioe)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 Console.WriteLine("ReadKey " + filePathWithName + " Failed " + ioe.Message);
                 return i;
             }
@@ -446,33 +447,39 @@ namespace LANNOTRA
             char[] delmilter = new char[1] { ',' };
             DataSet data = new DataSet();
             DataTable resultData = data.Tables.Add(dataSetName);
-            FileStream file = new FileStream(filePath, FileMode.Open);
+            FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             StreamReader sr;
 
             sr = new StreamReader(file, Encoding.Default);
-            texts = sr.ReadLine();
-            // An empty file makes ReadLine return null, and Split then throws
-            // NullReferenceException.
-            items = texts.Split(delmilter);
-            for (int i = 0; i <= (items.GetUpperBound(0)); i++)
+            // The file is closed also when a line throws.
+            try
             {
-                resultData.Columns.Add(items[i].Trim());
-            }
-
-            texts = sr.ReadLine();
-            while (texts != null)
-            {
+                texts = sr.ReadLine();
+                // An empty file makes ReadLine return null, and Split then throws
+                // NullReferenceException.
                 items = texts.Split(delmilter);
-                DataRow row = resultData.NewRow();
                 for (int i = 0; i <= (items.GetUpperBound(0)); i++)
                 {
-                    row[i] = items[i].Trim();
+                    resultData.Columns.Add(items[i].Trim());
                 }
-                resultData.Rows.Add(row);
-                texts = sr.ReadLine();
-            }
 
-            sr.Close();
+                texts = sr.ReadLine();
+                while (texts != null)
+                {
+                    items = texts.Split(delmilter);
+                    DataRow row = resultData.NewRow();
+                    for (int i = 0; i <= (items.GetUpperBound(0)); i++)
+                    {
+                        row[i] = items[i].Trim();
+                    }
+                    resultData.Rows.Add(row);
+                    texts = sr.ReadLine();
+                }
+            }
+            finally
+            {
+                sr.Close();
+            }
 
             return data;
         }
@@ -522,10 +529,8 @@ namespace LANNOTRA
                         kk = data.Split(',');
                         if (kk[0] == key)
                         {
-                            // Replace swaps every occurrence of the old value text in the line,
-                            // including any inside the key. For example, "aa,a" set to "b" becomes
-                            // "bb,b". A line without a comma makes kk[1] throw.
-                            newLine = data.Replace(kk[1], value);
+                            // The line is written anew from the key and the new value.
+                            newLine = key + "," + value;
                             tmpList.Add(newLine);
                             found = true;
                         }
@@ -590,15 +595,14 @@ namespace LANNOTRA
             }
             catch (IOException ioe)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 Console.WriteLine("OpenReader " + filePathWithName + " Failed " + ioe.Message);
                 return i;
             }
         }
         /// <summary>
         /// Reads, sorts by the field and then rewrites the file in sorted order. Unlike ReadAll,
-        /// blank lines are kept and sortDirection is passed straight to SortData, so a negative
-        /// value sorts descending.
+        /// sortDirection is passed straight to SortData, so a negative value sorts descending.
         /// </summary>
         public List<string> ReadSaveAsOrder(int sortDirection, char delmilter, int sortIndex, bool hasFileHead)
         {
@@ -625,21 +629,25 @@ namespace LANNOTRA
                     {
                         if (lineNum == 0) fileHead = RLog.ReadLine().Trim();
                     }
-                    else ReadList.Add(RLog.ReadLine().Trim());
+                    else
+                    {
+                        string data = RLog.ReadLine().Trim();
+                        // Blank lines are dropped, as in ReadAll, so the sort never meets one.
+                        if (data.Length != 0) ReadList.Add(data);
+                    }
 
                     lineNum++;
                 }
                 RLog.Close();
 
-                // The file is deleted before the sorted content is written back. If sorting throws
-                // a format error, which IOException does not catch, the data is lost from disk.
-                FileUtil.DeleteFile(filePathWithName);
-
+                // The file is deleted only after sorting, so a sort that throws on a field that is
+                // missing or not numeric leaves the file as it was.
                 SortData(sortDirection, delmilter, sortIndex, ReadList);
 
-                // A header slot is always inserted, so with hasFileHead false the rewritten file
-                // gains an empty first line.
-                ReadList.Insert(0, fileHead);
+                FileUtil.DeleteFile(filePathWithName);
+
+                // The header goes back first only when the file has one.
+                if (hasFileHead) ReadList.Insert(0, fileHead);
 
                 OLog = new StreamWriter(filePathWithName, false, Encoding.Default);
 
@@ -652,7 +660,7 @@ namespace LANNOTRA
             }
             catch (IOException ioe)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 Console.WriteLine("OpenReader " + filePathWithName + " Failed " + ioe.Message);
                 return ReadList;
             }
