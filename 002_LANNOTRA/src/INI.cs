@@ -132,73 +132,66 @@ namespace LANNOTRA
 			string tmpVal = string.Empty;
 
 			StreamReader sr = new StreamReader( iniFile, Encoding.Default );
-			// The file is closed also when a line throws.
-			try
+			while( sr.EndOfStream != true )
 			{
-				while( sr.EndOfStream != true )
+				// 刪除頭尾空白
+				strTemp = sr.ReadLine().Trim();
+				strTemp = Regex.Replace(strTemp, "^[ \t]+|[ \t]+$", "");
+
+				// Lines of three characters or fewer are skipped, so "a=1" is ignored. Lines
+				// starting with /, ; or * count as comments.
+				if((strTemp.Length > 3) && (strTemp.Substring(0,1) != "/") && (strTemp.Substring(0,1) != ";") && (strTemp.Substring(0,1) != "*"))
 				{
-					// 刪除頭尾空白
-					strTemp = sr.ReadLine().Trim();
-					strTemp = Regex.Replace(strTemp, "^[ \t]+|[ \t]+$", "");
-
-					// Lines of three characters or fewer are skipped, so "a=1" is ignored. Lines
-					// starting with /, ; or * count as comments.
-					if((strTemp.Length > 3) && (strTemp.Substring(0,1) != "/") && (strTemp.Substring(0,1) != ";") && (strTemp.Substring(0,1) != "*"))
+					// 取完頭尾空白的字串判斷
+					if(Regex.IsMatch(strTemp, @"^\[[^\]]*\]"))
 					{
-						// 取完頭尾空白的字串判斷
-						if(Regex.IsMatch(strTemp, @"^\[[^\]]*\]"))
+						// 讀到為群組
+						// 刪除[]及空白、tab等符號
+						group = Regex.Replace(strTemp, @"\[|\]| |\t", "");
+						SectionGroup secGpr = new SectionGroup( group );
+						Add( secGpr );
+						secCount = 2;
+					}
+					else
+					{
+						if( strTemp.IndexOf("=") != ( -1 ) )
 						{
-							// 讀到為群組
-							// 刪除[]及空白、tab等符號
-							group = Regex.Replace(strTemp, @"\[|\]| |\t", "");
-							SectionGroup secGpr = new SectionGroup( group );
-							Add( secGpr );
-							secCount = 2;
-						}
-						else
-						{
-							if( strTemp.IndexOf("=") != ( -1 ) )
+							// 讀到為群組下得Term
+							string[] pair = strTemp.Split( delimiters, 2 );
+							tmpKey = Regex.Replace(pair[0], "^[ \t]+|[ \t]+$", "" );
+							tmpVal = Regex.Replace(pair[1], "^[ \t]+|[ \t]+$", "" );
+
+							// An empty value continues onto the following non-empty lines, which
+							// are joined with no separator until a blank line or end of file.
+							if( tmpVal == "")
 							{
-								// 讀到為群組下得Term
-								string[] pair = strTemp.Split( delimiters, 2 );
-								tmpKey = Regex.Replace(pair[0], "^[ \t]+|[ \t]+$", "" );
-								tmpVal = Regex.Replace(pair[1], "^[ \t]+|[ \t]+$", "" );
-
-								// An empty value continues onto the following non-empty lines, which
-								// are joined with no separator until a blank line or end of file.
-								if( tmpVal == "")
+								while( sr.EndOfStream != true )
 								{
-									while( sr.EndOfStream != true )
-									{
-										string t;
+									string t;
 
-										t = sr.ReadLine().Trim();
-										if( t.Length  > 0 )
-											tmpVal = tmpVal + t;
-										else
-											break;
-									}								
-								}
-
-								Pair prop = new Pair();
-								prop.key = tmpKey;
-								prop.val = tmpVal;
-								// The pair belongs to the most recent section. A key line before any
-								// section header indexes -1 and throws, which the constructor catches
-								// and reports.
-								Property ppty = ( this[ ( short )( this.Count - 1 ) ] ).pairList;
-								ppty.Add( prop );
-
-								keyCount = 3;
+									t = sr.ReadLine().Trim();
+									if( t.Length  > 0 )
+										tmpVal = tmpVal + t;
+									else
+										break;
+								}								
 							}
+
+							Pair prop = new Pair();
+							prop.key = tmpKey;
+							prop.val = tmpVal;
+							// The pair belongs to the most recent section. A key line before any
+							// section header indexes -1 and throws, which the constructor catches
+							// and reports.
+							Property ppty = ( this[ ( short )( this.Count - 1 ) ] ).pairList;
+							ppty.Add( prop );
+
+							keyCount = 3;
 						}
 					}
 				}
 			}
-			finally
-			{
-				sr.Close();
-			}
+			sr.Close();
 
 			return endLine;
 		}

@@ -451,35 +451,29 @@ namespace LANNOTRA
             StreamReader sr;
 
             sr = new StreamReader(file, Encoding.Default);
-            // The file is closed also when a line throws.
-            try
+            texts = sr.ReadLine();
+            // An empty file makes ReadLine return null, and Split then throws
+            // NullReferenceException.
+            items = texts.Split(delmilter);
+            for (int i = 0; i <= (items.GetUpperBound(0)); i++)
             {
-                texts = sr.ReadLine();
-                // An empty file makes ReadLine return null, and Split then throws
-                // NullReferenceException.
+                resultData.Columns.Add(items[i].Trim());
+            }
+
+            texts = sr.ReadLine();
+            while (texts != null)
+            {
                 items = texts.Split(delmilter);
+                DataRow row = resultData.NewRow();
                 for (int i = 0; i <= (items.GetUpperBound(0)); i++)
                 {
-                    resultData.Columns.Add(items[i].Trim());
+                    row[i] = items[i].Trim();
                 }
-
+                resultData.Rows.Add(row);
                 texts = sr.ReadLine();
-                while (texts != null)
-                {
-                    items = texts.Split(delmilter);
-                    DataRow row = resultData.NewRow();
-                    for (int i = 0; i <= (items.GetUpperBound(0)); i++)
-                    {
-                        row[i] = items[i].Trim();
-                    }
-                    resultData.Rows.Add(row);
-                    texts = sr.ReadLine();
-                }
             }
-            finally
-            {
-                sr.Close();
-            }
+
+            sr.Close();
 
             return data;
         }
