@@ -143,7 +143,7 @@ namespace LANNOTRA
 				if((strTemp.Length > 3) && (strTemp.Substring(0,1) != "/") && (strTemp.Substring(0,1) != ";") && (strTemp.Substring(0,1) != "*"))
 				{
 					// 取完頭尾空白的字串判斷
-					if(Regex.IsMatch(strTemp, @"\[[^\]]*\]"))
+					if(Regex.IsMatch(strTemp, @"^\[[^\]]*\]"))
 					{
 						// 讀到為群組
 						// 刪除[]及空白、tab等符號
@@ -157,7 +157,7 @@ namespace LANNOTRA
 						if( strTemp.IndexOf("=") != ( -1 ) )
 						{
 							// 讀到為群組下得Term
-							string[] pair = strTemp.Split( delimiters );
+							string[] pair = strTemp.Split( delimiters, 2 );
 							tmpKey = Regex.Replace(pair[0], "^[ \t]+|[ \t]+$", "" );
 							tmpVal = Regex.Replace(pair[1], "^[ \t]+|[ \t]+$", "" );
 
@@ -288,13 +288,13 @@ namespace LANNOTRA
 		{
 			bool found = false;
 
-			// The loop index still advances after a removal, so a section directly after a removed
-			// duplicate with the same name is skipped.
+			// The loop index steps back after a removal, so a duplicate directly after it is removed
+			// too.
 			for( short i = 0; i < this.Count; i++ )
 			{
 				if( this[ i ].Section() == secStr )
 				{
-					RemoveAt( i );
+					RemoveAt( i-- );
 					found = true;
 				}
 			}
