@@ -21,10 +21,11 @@ namespace LANNOTRA.Tests
             public readonly AnalogInput Sim;
             public readonly CIO Io;
 
-            public Win(SimLink link, short address, string id)
+            public Win(SimLink link, short address, string id, short protocol = 0)
             {
                 Sim = (AnalogInput)link.Line.Modules[address];
                 Io = SimLink.Module(1, address, id);
+                Io.useProtocol = protocol;
                 Protocol.GetModuleName(-1, ref Io);
                 F = new frmStrain_Gauge(Io, false);
                 Call("frmStrain_Gauge_Load", null, EventArgs.Empty);
@@ -120,6 +121,8 @@ namespace LANNOTRA.Tests
                 Assert.Equal(4, w.Get<short[]>("useChTypeCode")[1]);
                 w.Monitor();
                 Assert.InRange(Num(w.Label(1)), 0.39f, 0.61f);
+                // A volt code is shown with the module's four decimals.
+                Assert.Matches(@"^\+00\.\d{4}$", w.Label(1));
 
                 UserClick(w.Get<CheckBox[]>("ckCh")[1]);
                 w.Get<ComboBox[]>("cboBridge")[0].SelectedIndex = 1;
@@ -153,6 +156,23 @@ namespace LANNOTRA.Tests
                 w.Get<ComboBox>("cboDataFormat").SelectedIndex = 0;
                 w.SetConfig();
                 Assert.Equal(0, w.Sim.DataFormat & 3);
+            }
+
+            // Opened on a module already reading both channels: both are read. On Modbus RTU the
+            // mapping range is in counts of the module's type code.
+            using (SimLink link = new SimLink(1, null, "05=7016"))
+            {
+                AnalogInput sim = (AnalogInput)link.Line.Modules[5];
+                sim.Select = 2;
+                sim.TypeCode = 3;
+                using (Win w = new Win(link, 5, "7016"))
+                {
+                    w.Monitor();
+                    Assert.InRange(Num(w.Label(1)), 195f, 305f);
+                }
+                sim.Protocol = 1;
+                using (Win w = new Win(link, 5, "7016", 1))
+                    Assert.Equal("[a,b] must between [-5000, 5000] ", w.Get<Label>("lbLinearCh0").Text);
             }
         }
 
@@ -205,6 +225,15 @@ namespace LANNOTRA.Tests
 
                 w.Monitor();
                 Near((w.Sim.LastValue[0] + 50) * 10, Num(w.Label(0)), 0.02f);
+
+                // A type code chosen while mapping is off takes its own range (+/-500 mV).
+                w.Get<CheckBox>("ckLinearMap").Checked = false;
+                w.Get<ComboBox[]>("cboChType")[0].SelectedIndex = 3;
+                w.Get<CheckBox>("ckLinearMap").Checked = true;
+                w.Get<TextBox>("txtSourceLow0").Text = "-100";
+                w.Get<TextBox>("txtSourceHigh0").Text = "100";
+                w.Click("btnConfigLinear_Click", "btnConfigLinear");
+                Assert.Equal(new[] { -100f, 100f }, new[] { w.Sim.Map[0, 0], w.Sim.Map[0, 1] });
             }
         }
 

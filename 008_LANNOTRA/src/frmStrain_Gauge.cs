@@ -160,7 +160,7 @@ namespace LANNOTRA
         private byte[] bridgeBit = new byte[2];
         /// <summary>
         /// Non-87016 channel mode: 0 for a single selected channel, 2 for dual channel. Set by
-        /// cboSampleRate_SelectedIndexChanged.
+        /// cboSampleRate_SelectedIndexChanged, and by GetChSelectMode when the device reads both.
         /// </summary>
         private short chMode = 0;
         /// <summary>
@@ -283,7 +283,8 @@ namespace LANNOTRA
                     GetAISampleRate();
                     GetLinearConfig();
                     showExcitation();
-                    GetBridgeStatus();
+                    if (gIO.module.ID.IndexOf("87016") >= 0)
+                        GetBridgeStatus();
                     lbUnit.Text = "0 ~ 10 V";
                     Thread.Sleep(100);
                 }
@@ -547,8 +548,8 @@ namespace LANNOTRA
             }
         }
         /// <summary>
-        /// Refreshes the controls from a new CIO pushed by another window. Here the type-code index
-        /// is TT minus 80. Any exception from an out-of-range index is ignored.
+        /// Refreshes the controls from a new CIO pushed by another window. The type-code index is
+        /// TT. Any exception from an out-of-range index is ignored.
         /// </summary>
         private void OnUpdateIO(CIO io)
         {
@@ -560,7 +561,7 @@ namespace LANNOTRA
                     cboDataFormat.SelectedIndex = gIO.FF & 0x03;
                     useDataFormat = (short)(gIO.FF & 0x03);
                     cboInputFilter.SelectedIndex = (gIO.FF & 0x80) >> 7;
-                    cboTypeCode.SelectedIndex = gIO.TT - 80;                  
+                    cboTypeCode.SelectedIndex = gIO.TT;                  
                 }
             }
             catch (Exception)
@@ -962,6 +963,7 @@ namespace LANNOTRA
                             ch = i;
                         }
                     }
+                    tt = (byte)(ID.IndexOf("87016") >= 0 ? useChTypeCode[ch] : gIO.TT);
                     if (status == Var.PASS)
                     {
                         Thread.Sleep(5);
@@ -971,8 +973,8 @@ namespace LANNOTRA
                         {
                             if (aiF >= 0)
                             {
-                                // tt is never assigned in this loop, so these checks always see 0
-                                // and take the three-integer-digit branch.
+                                // tt is the channel's type code: the volt codes 4 and 5 take
+                                // four decimals.
                                 if (tt == 4 
                                     || tt == 5
                                     || tt == 9
@@ -1549,8 +1551,9 @@ namespace LANNOTRA
         }
         /// <summary>
         /// Device channel-select mode 0 or 1 selects a single channel, and mode 2 selects dual.
-        /// gIO.module.aiCh is rewritten to match, so AICh loops cover one or two channels. Setting
-        /// SelectedIndex here runs the handler again only while activated is true.
+        /// gIO.module.aiCh and, for dual, chMode are rewritten to match, so AICh loops cover one or
+        /// two channels. Setting SelectedIndex here runs the handler again only while activated is
+        /// true.
         /// </summary>
         private void GetChSelectMode()
         {
@@ -1589,6 +1592,7 @@ namespace LANNOTRA
                             rdoCh1.Visible = false;
                             cboSampleRate.SelectedIndex = 1;
                             gIO.module.aiCh = 2;
+                            chMode = 2;
                             break;
                         default :
                             break;
@@ -1772,6 +1776,7 @@ namespace LANNOTRA
                 status = AIProtocol.SetLinearModeStatus(gIO, ref cDebug, 0);
             if (ckLinearMap.Checked)
             {
+                UpdateLinearMap();
                 for (ch = 0; ch < AICh; ch++)
                 {
                     if (ID.IndexOf("87016") >= 0)
@@ -1787,9 +1792,8 @@ namespace LANNOTRA
                             txtSourceLow0.Text = txtSourceHigh0.Text;
                             txtSourceHigh0.Text = sTemp; 
                         }
-                        // The range comes from rangeL/rangeH, which UpdateLinearMap filled for
-                        // this type code. An entry that was never filled is 0, which clamps the
-                        // bound to 0.
+                        // The range comes from rangeL/rangeH, which UpdateLinearMap filled above
+                        // for this type code.
                         if (Convert.ToSingle(txtSourceLow0.Text) < rangeL[ch,typeCode])
                             txtSourceLow0.Text = rangeL[ch,typeCode].ToString();
                         if (Convert.ToSingle(txtSourceHigh0.Text) > rangeH[ch,typeCode])
@@ -1821,8 +1825,7 @@ namespace LANNOTRA
         }
         /// <summary>
         /// Fills the allowed source range and its hint text for each channel's type code. Protocol
-        /// 0 uses physical units (mV, V, mA). Other protocols use count limits and choose the case
-        /// by useChTypeCode, but store the entry under tt.
+        /// 0 uses physical units (mV, V, mA). Other protocols use count limits.
         /// </summary>
         private void UpdateLinearMap()
         {
@@ -1900,7 +1903,7 @@ namespace LANNOTRA
                 }
                 else
                 {
-                    switch (useChTypeCode[ch])
+                    switch (tt)
                     {
                         case 0:
                             rangeL[ch, tt] = -15000.0f;
