@@ -2310,7 +2310,7 @@ namespace LANNOTRA
         {
             try
             {
-                if (activated && io == gIO)
+                if (activated)
                 {
                     gIO = io;
                     if ((gIO.FF & 3) == 0)

@@ -312,7 +312,7 @@ namespace LANNOTRA
 
         #region Init module members
         /// <summary>
-        /// The CIO of this window's module; OnUpdateIO takes only updates of it.
+        /// The CIO of this window's module; each IO update replaces it.
         /// </summary>
         CIO gIO;
         #endregion        
@@ -461,7 +461,7 @@ namespace LANNOTRA
         {
             try
             {
-                if (activated && io == gIO)
+                if (activated)
                 {
                     gIO = io;
                     // Bit 2 of FF selects the combo index. For example, FF = 0x04 gives (0x04 &

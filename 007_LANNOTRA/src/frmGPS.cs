@@ -22,7 +22,7 @@ namespace LANNOTRA
 		private ConfigCtrl ioConfig;
 
 		/// <summary>
-		/// The CIO of this window's module; OnUpdateIO takes only updates of it.
+		/// The CIO of this window's module; OnUpdateIO replaces it.
 		/// </summary>
 		private CIO gIO;
 		private bool frmActivated = false;
@@ -228,9 +228,9 @@ namespace LANNOTRA
 		{
 			try
 			{
-				// The new CIO is taken only after the form has been activated, and only for this
-				// window's module. Updates that arrive during construction or load are ignored.
-				if (activated && io == gIO) gIO = io;
+				// The new CIO is taken only after the form has been activated. Updates that arrive
+				// during construction or load are ignored.
+				if (activated) gIO = io; 
 			}
 			catch(Exception){;}
 		}

@@ -49,7 +49,7 @@ namespace LANNOTRA
         /// </summary>
         private CheckBox[] ckCh;
         //==========================================
-		private static CIO gIO;
+		private CIO gIO;
         private byte[] powerOnBit;
         private byte[] safeBit;
         /// <summary>
