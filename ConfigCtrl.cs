@@ -127,7 +127,7 @@ namespace LANNOTRA
             short retcode = 0x00;
             byte tt = 0x00;
             byte configs = 0x00;
-            byte cmd_b = 0x00;
+            byte dataFormat = 0x00;
             string strErr = string.Empty;
             try
             {
@@ -136,16 +136,16 @@ namespace LANNOTRA
                     if (useProtocol == 0)
                     {
                         NLDP.PROTOCOL.CmdDebug cmdDebug = new NLDP.PROTOCOL.CmdDebug("GetModuleConfig");
-                        retcode = LANNOTRA.Protocol.GetModuleConfig(gIO, ref cmdDebug, ref tt, ref configs, ref cmd_b);
+                        retcode = LANNOTRA.Protocol.GetModuleConfig(gIO, ref cmdDebug, ref tt, ref configs, ref dataFormat);
                         if (retcode == (short)ERRORCODE.NoError)
                         {
-                            int tmpDataTest;
+                            int mode;
                             //  Device Type
                             useTypeCode = tt;
                             tmpTypeCode = tt;
 
                             //Parity
-                            tmpDataTest = 0;
+                            mode = 0;
 
                             // The low six bits of the config byte hold the baud-rate index and the
                             // top two bits hold the parity/stop-bit mode, so configs 0x8A reads as
@@ -156,8 +156,8 @@ namespace LANNOTRA
                             // Mode values map to parity codes as 0 = none/1 stop, 1 = none/2 stop,
                             // 2 = even (code 0x02), 3 = odd (code 0x01); the parity code order
                             // differs from the mode order, so the two must not be swapped.
-                            tmpDataTest = (byte)((configs & 0xC0) >> 6);
-                            switch (tmpDataTest)
+                            mode = (configs & 0xC0) >> 6;
+                            switch (mode)
                             {
                                 default:		// NP_PARITY_NONE 0x00: // None parity 8N1
                                     useParity = 0x00;
@@ -185,16 +185,16 @@ namespace LANNOTRA
                                     break;
                             }
                             //Checksum  
-                            useChecksum = (byte)((cmd_b & 0x40) >> 6);
+                            useChecksum = (byte)((dataFormat & 0x40) >> 6);
                             tmpChecksum = useChecksum;
 
                             //Data Format                  
-                            Protocol.toBinary((uint)cmd_b, 8, ffBit);
-                            tmpFF = cmd_b;
-                            useFF = cmd_b;
+                            Protocol.toBinary(dataFormat, 8, ffBit);
+                            tmpFF = dataFormat;
+                            useFF = dataFormat;
 
                             gIO.TT = tt;
-                            gIO.FF = cmd_b;
+                            gIO.FF = dataFormat;
                         }
                     }
                     else
@@ -315,7 +315,7 @@ namespace LANNOTRA
         {
             bool ifNewSetting = false;
             CmdDebug cmdDebug;
-            byte tmpStopbit = 0;
+            byte mode = 0;
             short retcode = 0;
 	        try
 	        {
@@ -331,20 +331,20 @@ namespace LANNOTRA
                         // is shifted into the top two bits of the config byte.
                         if (tmpStopBit == 2)
                         {
-                            tmpStopbit = 1;
+                            mode = 1;
                         }
                         else
                         {
                             switch (tmpParity)
                             {
                                 case 0x00:
-                                    tmpStopbit = 0;
+                                    mode = 0;
                                     break;
                                 case 0x01:
-                                    tmpStopbit = 3;
+                                    mode = 3;
                                     break;
                                 case 0x02:
-                                    tmpStopbit = 2;
+                                    mode = 2;
                                     break;
                             }
                         }
@@ -371,7 +371,7 @@ namespace LANNOTRA
 			                // baud 10 with odd parity gives 10 + (3 << 6) = 0xCA; tmpBaudrate must
 			                // stay below 64 or it spills into the mode bits.
 			                retcode = Protocol.SetModuleConfig(gIO, ref cmdDebug, tmpNetAddress, tmpTypeCode, 
-                                (byte)(tmpBaudrate+(tmpStopbit<<6)), tmpFF);
+                                (byte)(tmpBaudrate+(mode<<6)), tmpFF);
     				            
 			                // A failed write returns early, so the use* values keep the old
 			                // settings and still match what the device holds.
@@ -601,7 +601,7 @@ namespace LANNOTRA
                 else
                     return false;
             }
-            // Checksum is bit 6 of the data-format byte, matching the (cmd_b & 0x40) >> 6 read in
+            // Checksum is bit 6 of the data-format byte, matching the (dataFormat & 0x40) >> 6 read in
             // GetConfig, so the flag and tmpFF are kept in step.
             set
             {
@@ -777,20 +777,20 @@ namespace LANNOTRA
 			switch (cboParity.SelectedIndex)
             {
                 case 0:
-                    Parity = (byte)0x00;
-                    StopBit = (byte)1;
+                    Parity = 0x00;
+                    StopBit = 1;
                     break;
                 case 1:
-                    Parity = (byte)0x00;
-                    StopBit = (byte)2;
+                    Parity = 0x00;
+                    StopBit = 2;
                     break;
                 case 2:
-                    Parity = (byte)0x02;
-                    StopBit = (byte)1;
+                    Parity = 0x02;
+                    StopBit = 1;
                     break;
                 case 3:
-                    Parity = (byte)0x01;
-                    StopBit = (byte)1;
+                    Parity = 0x01;
+                    StopBit = 1;
                     break;
             }
             // Position 2 stands for protocol 3, as ShowCommunicationUI shows it.
@@ -813,7 +813,7 @@ namespace LANNOTRA
             {
                 // Protocol value 3 is shown at position 2 because the list holds at most three
                 // entries.
-                if (CProtocol == (byte)3) cboProtocol.SelectedIndex = 2;
+                if (CProtocol == 3) cboProtocol.SelectedIndex = 2;
                 else cboProtocol.SelectedIndex = CProtocol;
                 txtAddress.Value = Address;
                 // A baud index outside 3-10 gives an out-of-range SelectedIndex, which throws and
