@@ -75,17 +75,17 @@ namespace LANNOTRA
                     ini.ReadINI(id, "DI_CHANNEL_COUNT", "0", ref val);
                     // A non-numeric count throws, and the catch below turns it into an event and
                     // false. Counts already read stay set on the module.
-                    o.module.diCh = (short)Convert.ToInt16(val);
+                    o.module.diCh = Convert.ToInt16(val);
                     ini.ReadINI(id, "DO_CHANNEL_COUNT", "0", ref val);
-                    o.module.doCh = (short)Convert.ToInt16(val);
+                    o.module.doCh = Convert.ToInt16(val);
                     ini.ReadINI(id, "AI_CHANNEL_COUNT", "0", ref val);
-                    o.module.aiCh = (short)Convert.ToInt16(val);
+                    o.module.aiCh = Convert.ToInt16(val);
                     ini.ReadINI(id, "AO_CHANNEL_COUNT", "0", ref val);
-                    o.module.aoCh = (short)Convert.ToInt16(val);
+                    o.module.aoCh = Convert.ToInt16(val);
                     ini.ReadINI(id, "COUNT_FREQ_CHANNEL_COUNT", "0", ref val);
-                    o.module.cfCh = (short)Convert.ToInt16(val);
+                    o.module.cfCh = Convert.ToInt16(val);
                     ini.ReadINI(id, "PWM_CHANNEL_COUNT", "0", ref val);
-                    o.module.pwmCh = (short)Convert.ToInt16(val);
+                    o.module.pwmCh = Convert.ToInt16(val);
                     ini.ReadINI(id, "DESCRIPTION", "0", ref val);
                     o.module.ioDescr = val;
                     // A missing DESCRIPTION marks the module as unsupported and returns false. The
@@ -327,7 +327,7 @@ namespace LANNOTRA
             INI ini = new INI(searchIOPath, false);
             // The platform value indexes a ten-slot table where only 0 to 3 have names. Values 4
             // to 9 write a null name.
-            ini.WriteINI("System", "Hardware", pfs[(int)Utility.OSPlatform]);
+            ini.WriteINI("System", "Hardware", pfs[Utility.OSPlatform]);
             ini.WriteINI("System", "Utility", Utility.GetVersion());
             ini.WriteINI("System", "Date", DateTime.Now.ToShortDateString());
 
@@ -858,24 +858,24 @@ namespace LANNOTRA
             short total=0;
             string line = string.Empty;
             INI ini;
-            short protocol;
+            short port;
             if (file == string.Empty) return false;
             else
             {
-                protocol = 0;
+                port = 0;
                 // The platform selects the port that is opened and used for every slot: platform 1
                 // uses 0, platforms 2 and 3 use 1, and anything else falls back to 0.
                 if (Utility.OSPlatform == 1)
                 {
-                    protocol = 0;
+                    port = 0;
                 }
                 else if (Utility.OSPlatform == 2)
                 {
-                    protocol = 1;
+                    port = 1;
                 }
                 else if (Utility.OSPlatform == 3)
                 {
-                    protocol = 1;
+                    port = 1;
                 }
                 // configArr is reallocated with one null entry per slot on every run. This happens
                 // before the file check, so a missing file still clears it.
@@ -887,7 +887,7 @@ namespace LANNOTRA
                     {
                         // 0 means the port opened. A failed open closes the port and returns false
                         // before any slot is reported.
-                        if (IOAPI.uart_Open(protocol, 115200, 8, 0, 1) == 0)
+                        if (IOAPI.uart_Open(port, 115200, 8, 0, 1) == IOAPI.NoError)
                         {
                             ini = new INI(autoConfigPath + file, false);
 
@@ -949,7 +949,7 @@ namespace LANNOTRA
                                         ins.DebugRec.Add("");
 
                                         if (ins.SlotStatus == AutoConfig.SLOTCMDFORMATERR)
-                                            ins.CmdExecuteStatus.Add((short)4);
+                                            ins.CmdExecuteStatus.Add(4);
                                         else
                                             ins.CmdExecuteStatus.Add(AutoConfig.CMDNOEXECUTE);
 
@@ -975,7 +975,7 @@ namespace LANNOTRA
                                         sio.retry = 1;
                                         sio.useTimeout = 100;
                                         sio.slotLocate = slot;
-                                        sio.usePort = protocol;
+                                        sio.usePort = port;
 
                                         Platform.ChangeToSlot((byte)slot);
                                         // Only a successful name read (status 0) goes on to
@@ -984,7 +984,7 @@ namespace LANNOTRA
                                         // gives an ID for the slot, else as SLOTOK.
                                         status = Protocol.GetModuleName(slot, ref sio);
 
-                                        if (status == 0)
+                                        if (status == IOAPI.NoError)
                                         {
                                             findId = sio.module.ID;
                                             ins.ScanedID = sio.module.ID;
@@ -997,10 +997,10 @@ namespace LANNOTRA
                                                     bool error = false;
                                                     sio.module.ID = findId;
                                                     sio.slotLocate = slot;
-                                                    sio.usePort = protocol;
+                                                    sio.usePort = port;
                                                     sio.useProtocol = 0;
                                                     sio.useTimeout = 200;
-                                                    sio.useChecksum = (short)0;
+                                                    sio.useChecksum = 0;
 
                                                     for (int cmd = 0; cmd < total; cmd++)
                                                     {
@@ -1033,14 +1033,14 @@ namespace LANNOTRA
                                                         {
                                                             ins.DebugRec[cmd] = response;
                                                             // Status is mapped to per-command results. Any case
-                                                            // other than 16 also marks the whole slot as
-                                                            // SLOTCMDFAIL. Status 16 and unlisted codes leave
+                                                            // other than PortNotOpen also marks the whole slot as
+                                                            // SLOTCMDFAIL. PortNotOpen and unlisted codes leave
                                                             // the command at CMDNOEXECUTE.
                                                             switch (status)
                                                             {
-                                                                case 0:
+                                                                case IOAPI.NoError:
                                                                     {                                                                        
-                                                                        // With status 0, a reply starting with "?" fails,
+                                                                        // With NoError, a reply starting with "?" fails,
                                                                         // and so does a bare "!". Any other reply counts as
                                                                         // CMDOK.
                                                                         if (response.Substring(0, 1) == "?")
@@ -1059,19 +1059,19 @@ namespace LANNOTRA
                                                                         }
                                                                     }
                                                                     break;
-                                                                case 12:
+                                                                case IOAPI.AddressError:
                                                                     ins.CmdExecuteStatus[cmd] = AutoConfig.CMDFAILED;
                                                                     ins.SlotStatus = AutoConfig.SLOTCMDFAIL;
                                                                     break;
-                                                                case 15:
+                                                                case IOAPI.Timeout:
                                                                     ins.CmdExecuteStatus[cmd] = AutoConfig.CMDNORESPONSE;
                                                                     ins.SlotStatus = AutoConfig.SLOTCMDFAIL;
                                                                     break;
-                                                                case 17:
+                                                                case IOAPI.ChecksumError:
                                                                     ins.CmdExecuteStatus[cmd] = AutoConfig.CMDCHECKSUMERROR;
                                                                     ins.SlotStatus = AutoConfig.SLOTCMDFAIL;
                                                                     break;
-                                                                case 16:
+                                                                case IOAPI.PortNotOpen:
                                                                     break;
                                                             }
                                                         }
@@ -1100,11 +1100,11 @@ namespace LANNOTRA
                                                                 }
                                                                 else
                                                                 {
-                                                                    // A "P" command that returned status 0 skips the
+                                                                    // A "P" command that returned NoError skips the
                                                                     // next two commands (cmd += 2, then ++).
                                                                     if (ins.CmdType[cmd] == "P" && error == false)
                                                                     {
-                                                                        if (status == 0)
+                                                                        if (status == IOAPI.NoError)
                                                                         {
                                                                             cmd += 2;
                                                                         }
@@ -1171,8 +1171,8 @@ namespace LANNOTRA
                         }
                         else
                         {
-                            Console.WriteLine("Open Comport {0} failed ", protocol);
-                            IOAPI.uart_Close((short)protocol);
+                            Console.WriteLine("Open Comport {0} failed ", port);
+                            IOAPI.uart_Close(port);
                             return false;
                         }
                     }
@@ -1186,7 +1186,7 @@ namespace LANNOTRA
 
                     // Reached after every slot, or after an exception, so the port is closed
                     // either way.
-                    IOAPI.uart_Close((short)protocol);
+                    IOAPI.uart_Close(port);
 
                 }
                 

@@ -271,7 +271,7 @@ namespace LANNOTRA
         /// the inner loop only shifts past strictly greater or lesser keys. A field that is missing
         /// or not numeric throws here.
         /// </summary>
-        public void SortData(int direction, char type, int index, List<string> Source)
+        public void SortData(int direction, char delmilter, int index, List<string> Source)
         {
             int i = 0;
             int j = 0;
@@ -281,13 +281,13 @@ namespace LANNOTRA
                 for (i = 1; i < Source.Count; i++)
                 {
                     string tmp = Source[i];
-                    string[] tmpData = tmp.Split(type);
+                    string[] tmpData = tmp.Split(delmilter);
 
                     for (j = i; j > 0; j--)
                     {
 
                         string prev = Source[j - 1];
-                        string[] prevData = prev.Split(type);
+                        string[] prevData = prev.Split(delmilter);
                         // Stop shifting once the held record's key is not smaller than the
                         // previous one. For keys 3,1,2 the result is 1,2,3.
                         if (Convert.ToSingle(tmpData[index]) >= Convert.ToSingle(prevData[index]))
@@ -303,11 +303,11 @@ namespace LANNOTRA
                 for (i = 1; i < Source.Count; i++)
                 {
                     string tmp = Source[i];
-                    string[] tmpData = tmp.Split(type);
+                    string[] tmpData = tmp.Split(delmilter);
                     for (j = i; j > 0; j--)
                     {
                         string prev = Source[j - 1];
-                        string[] prevData = prev.Split(type);
+                        string[] prevData = prev.Split(delmilter);
 
                         // Stop shifting once the held record's key is not greater than the
                         // previous one. For keys 3,1,2 the result is 3,2,1.
@@ -388,7 +388,7 @@ namespace LANNOTRA
             int i = 0;
             bool found = false;
             string data = string.Empty;
-            string[] kk = new string[2];
+            string[] keyValue = new string[2];
             if (RLogOpened) return i;
 
             try
@@ -398,20 +398,20 @@ namespace LANNOTRA
                 {
                     return i;
                 }
-                kk = new string[2];
+                keyValue = new string[2];
                 RLog = new StreamReader(filePathWithName, Encoding.Default);
                 while (!RLog.EndOfStream)
                 {
                     // A line with no comma, or with more than one, is treated as key with value
                     // "0". So "a,b,c" can never return "b,c".
                     data = RLog.ReadLine().Trim();
-                    kk = data.Split(',');
-                    if (kk.Length != 2)
+                    keyValue = data.Split(',');
+                    if (keyValue.Length != 2)
                     {
-                        kk = new string[] { kk[0], "0" };
+                        keyValue = new string[] { keyValue[0], "0" };
                     }
 
-                    if (kk[0] == key)
+                    if (keyValue[0] == key)
                     {
                         found = true;
                         break;
@@ -422,7 +422,7 @@ namespace LANNOTRA
                 }
                 RLog.Close();
 
-                if (found) value = kk[1];
+                if (found) value = keyValue[1];
                 else value = "0";
                 return i;
             }
@@ -491,7 +491,7 @@ namespace LANNOTRA
             List<string> saveList = new List<string>();
             List<string> tmpList = new List<string>();
             string newLine = string.Empty;
-            string[] kk;
+            string[] keyValue;
 
             if (RLogOpened)
             {
@@ -520,8 +520,8 @@ namespace LANNOTRA
 
                     foreach (string data in saveList)
                     {
-                        kk = data.Split(',');
-                        if (kk[0] == key)
+                        keyValue = data.Split(',');
+                        if (keyValue[0] == key)
                         {
                             // The line is written anew from the key and the new value.
                             newLine = key + "," + value;
