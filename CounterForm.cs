@@ -2266,17 +2266,17 @@ namespace LANNOTRA
             {
                 switch (grade)
                 {
-                    case 0:     // trace, most detailed information(some of them are used for debug)
+                    case (int)EventCenter.gradeTag.pg:     // trace, most detailed information(some of them are used for debug)
                         if (ckLogOption.Checked)
                             lstEvent.Items.Add(title + "==>" + message);
 
                         statusBar.Text = title + "==>" + message;
                         break;
-                    case 1:     // communication error, cannot used by user but tool
+                    case (int)EventCenter.gradeTag.error:     // communication error, cannot used by user but tool
                         MessageBox.Show(message, title);
                         lstEvent.Items.Add(title + "==>" + message);
                         break;
-                    case 2:     // module mismatch, exit
+                    case (int)EventCenter.gradeTag.remind:     // module mismatch, exit
                         if (ckLogOption.Checked)
                             lstEvent.Items.Add(title + "==>" + message);
 
@@ -2285,17 +2285,17 @@ namespace LANNOTRA
                         
                         Close();
                         break;
-                    case 3:     // module error, stays
+                    case (int)EventCenter.gradeTag.checkCOM:     // module error, stays
                         lstEvent.Items.Add(title + "==>" + message);
                         MessageBox.Show(Var.communicationConfigError, message);
                         break;
-                    case 4:     // log message, update statusbar(general use for monitor)
+                    case (int)EventCenter.gradeTag.ok:     // log message, update statusbar(general use for monitor)
                         if (ckLogOption.Checked)
                             lstEvent.Items.Add(title + "==>" + message);
 
                         statusBar.Text = title + "==>" + message;
                         break;
-                    case 5:     //Offline communication error, show error message and no connection.
+                    case (int)EventCenter.gradeTag.initCheck:     //Offline communication error, show error message and no connection.
                         MessageBox.Show(Var.possibleInitConfigInfo, title);
                         lstEvent.Items.Add(title + "==>" + message);
                         break;
@@ -2315,13 +2315,13 @@ namespace LANNOTRA
                     gIO = io;
                     if ((gIO.FF & 3) == 0)
                     {
-                        useDataFormat = 0;
+                        useDataFormat = (short)Var.DataFormat.Engineering;
                         cboDataFormat.SelectedIndex = gIO.FF & 3;
                     }
                     else
                     {
                         cboDataFormat.SelectedIndex = (gIO.FF & 3) - 1;
-                        useDataFormat = 2;
+                        useDataFormat = (short)Var.DataFormat.Hex;
                     }
                 }
             }
@@ -2454,7 +2454,7 @@ namespace LANNOTRA
             {
                 for (Int16 i = 0; i < CFCh; i++)
                 {
-                    if (useChTypeCode[i] == 0x51 && useDataFormat == 0)
+                    if (useChTypeCode[i] == 0x51 && useDataFormat == (short)Var.DataFormat.Engineering)
                         iRet = CFProtocol.FloatFreq_CF(gIO, ref dbg, i, ref freq);
                     else
                         iRet = CFProtocol.GetCounter_Freq_CF(gIO, ref dbg, i, (Int16)CFProtocol.CNT_DATA_TYPE.READ_CNT, ref iVal);
@@ -2464,7 +2464,7 @@ namespace LANNOTRA
                             txtCnt[i].Text = ((uint)iVal).ToString();
                             break;
                         case 0x51:
-                            if( useDataFormat == 0)
+                            if( useDataFormat == (short)Var.DataFormat.Engineering)
                                 txtCnt[i].Text = freq.ToString();
                             else
                                 txtCnt[i].Text = ((uint)iVal).ToString();
@@ -2533,13 +2533,13 @@ namespace LANNOTRA
 
                     if ((gIO.FF & 3) == 0)
                     {
-                        useDataFormat = 0;
+                        useDataFormat = (short)Var.DataFormat.Engineering;
                         cboDataFormat.SelectedIndex = gIO.FF & 3;
                     }
                     else
                     {
                         cboDataFormat.SelectedIndex = (gIO.FF & 3) - 1;
-                        useDataFormat = 2;
+                        useDataFormat = (short)Var.DataFormat.Hex;
                     }
 
                     for (int i = 0; i < CFCh; i++)
@@ -3039,7 +3039,7 @@ namespace LANNOTRA
         {
             Int16 iRet = 0;
             Int16 bitReg = 0;
-            ComboBox[] ckChhighSpeed = new ComboBox[8] { cboFreqMode0, cboFreqMode1, cboFreqMode2, cboFreqMode3, cboFreqMode4, cboFreqMode5, cboFreqMode6, cboFreqMode7 };
+            ComboBox[] cboChHiFreqMode = new ComboBox[8] { cboFreqMode0, cboFreqMode1, cboFreqMode2, cboFreqMode3, cboFreqMode4, cboFreqMode5, cboFreqMode6, cboFreqMode7 };
             CmdDebug dbg = new CmdDebug("GetHiSpeedFreq");
             if (!OfflineFlag)
             {
@@ -3050,7 +3050,7 @@ namespace LANNOTRA
                     activated = false;
                     for (int i = 0; i < CFCh; i++)
                     {
-                        ckChhighSpeed[i].SelectedIndex = (Int32)HiFreqBit[i];
+                        cboChHiFreqMode[i].SelectedIndex = HiFreqBit[i];
                     }
                     activated = true;
                 }

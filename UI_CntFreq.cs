@@ -426,28 +426,28 @@ namespace LANNOTRA
             {
                 switch (grade)
                 {
-                    case 0:
-                    case 4:
+                    case (int)EventCenter.gradeTag.pg:
+                    case (int)EventCenter.gradeTag.ok:
                         if (ckLogOption.Checked)
                             lstEvent.Items.Add(title + "==>" + message);
                         statusBar.Text = title + "==>" + message;
                         break;
-                    case 1:
+                    case (int)EventCenter.gradeTag.error:
                         System.Windows.Forms.MessageBox.Show(message, title);
                         lstEvent.Items.Add(title + "==>" + message);
                         break;
-                    case 2:
+                    case (int)EventCenter.gradeTag.remind:
                         if (ckLogOption.Checked)
                             lstEvent.Items.Add(title + "==>" + message);
                         System.Windows.Forms.MessageBox.Show(Var.communicationConfigInfo, message);
                         runFlag = false;
                         this.Close();
                         break;
-                    case 3:
+                    case (int)EventCenter.gradeTag.checkCOM:
                         lstEvent.Items.Add(title + "==>" + message);
                         System.Windows.Forms.MessageBox.Show(Var.communicationConfigError, message);
                         break;
-                    case 5:
+                    case (int)EventCenter.gradeTag.initCheck:
                         System.Windows.Forms.MessageBox.Show(Var.possibleInitConfigInfo, title);
                         lstEvent.Items.Add(title + "==>" + message);
                         break;

@@ -225,7 +225,7 @@ namespace LANNOTRA
                         GetWDTConfig();
                         wdtEnable = 0;
                     }
-                    EventCenter.ConfigEvent(4, "Warning", "Host WDT Timeout");
+                    EventCenter.ConfigEvent((int)EventCenter.gradeTag.ok, "Warning", "Host WDT Timeout");
                 }
             }
             return timeoutStatus;

@@ -29,8 +29,8 @@ namespace LANNOTRA
 		private bool activated = false;
 		private bool runFlag = false;
 		private bool OfflineFlag = false;
-		private string fltd = string.Empty;
-		private string flng = string.Empty;
+		private string northSouth = string.Empty;
+		private string eastWest = string.Empty;
 		private byte[] doBit;
 		private byte[] powerOnBit;
 		private byte[] safeBit;
@@ -192,26 +192,26 @@ namespace LANNOTRA
 		{
 			if (frmActivated){
 				switch (grade)	{
-					case 0:		// Write Log
-                    case 4: 
+					case (int)EventCenter.gradeTag.pg:		// Write Log
+                    case (int)EventCenter.gradeTag.ok: 
 						if (ckLogOption.Checked) lstEvent.Items.Add(title + "==>" + message);
 						statusBar.Text = title + "==>" + message;
 					break;
-					case 1:		// Show Msg
+					case (int)EventCenter.gradeTag.error:		// Show Msg
 						MessageBox.Show(message, title);
 						lstEvent.Items.Add(title + "==>" + message);
 					break;
-					case 2:		// Show Configuration
+					case (int)EventCenter.gradeTag.remind:		// Show Configuration
 						if (ckLogOption.Checked) lstEvent.Items.Add(title + "==>" + message);
 						MessageBox.Show(Var.communicationConfigInfo,message);
 						runFlag = false;
 						this.Close();
 					break;
-					case 3:
+					case (int)EventCenter.gradeTag.checkCOM:
 						lstEvent.Items.Add(title + "==>" + message);
 						MessageBox.Show(Var.communicationConfigError, message);
 					break;
-                    case 5:
+                    case (int)EventCenter.gradeTag.initCheck:
                         MessageBox.Show(Var.possibleInitConfigInfo, title);
                         lstEvent.Items.Add(title + "==>" + message);
                     break;
@@ -260,7 +260,7 @@ namespace LANNOTRA
             CmdDebug cmdRecord = new CmdDebug("ReadDICnt_" + chIndex.ToString());
             if (!OfflineFlag)
             {
-                retCode = DIOProtocol.ReadDICnt(gIO, ref cmdRecord,(int)chIndex,ref cnt);                
+                retCode = DIOProtocol.ReadDICnt(gIO, ref cmdRecord,chIndex,ref cnt);                
             }
             
             return retCode;
@@ -272,7 +272,7 @@ namespace LANNOTRA
             CmdDebug cmdRecord = new CmdDebug("ClearDICnt_" + chIndex.ToString());
             if (!OfflineFlag)
             {
-                retCode = DIOProtocol.ClearDICnt(gIO, ref cmdRecord, (int)chIndex);                
+                retCode = DIOProtocol.ClearDICnt(gIO, ref cmdRecord, chIndex);                
             }
             return retCode;
         }
@@ -326,7 +326,7 @@ namespace LANNOTRA
                 cmdRecord = new CmdDebug("WriteDO");
                 doBit[doIndex] = (byte)(status & 1);
                 for (int ch=0; ch<DOCh; ch++) writeValue += (ushort)(doBit[ch]<<ch);
-                retCode = DIOProtocol.WriteDO(gIO, ref cmdRecord, (uint)writeValue);
+                retCode = DIOProtocol.WriteDO(gIO, ref cmdRecord, writeValue);
             }
             return retCode;
         }
@@ -432,22 +432,22 @@ namespace LANNOTRA
 
         private short ReadGPS()
         {
-            string day = string.Empty;
-            string utc = string.Empty;
-            string fltd = string.Empty;
-            string flng = string.Empty;
+            string utcTime = string.Empty;
+            string latitude = string.Empty;
+            string longitude = string.Empty;
+            string positionFix = string.Empty;
             short SatellitesUsed = 0;
             short retCode = 0;
             CmdDebug cmdRecord = new CmdDebug("ReadGPS");
             if (!OfflineFlag)
             {
-                retCode = Protocol.Get_GPS_Data(gIO, ref cmdRecord, ref day, ref utc, ref this.fltd, ref fltd, ref this.flng, ref flng, ref SatellitesUsed);
+                retCode = Protocol.Get_GPS_Data(gIO, ref cmdRecord, ref utcTime, ref latitude, ref northSouth, ref longitude, ref eastWest, ref positionFix, ref SatellitesUsed);
                 if (retCode == 0)
                 {
-                    txtUTC.Text = day;
-                    txtLatitude.Text = utc;
-                    txtLongitude.Text = fltd;
-                    txtPosition.Text = flng;
+                    txtUTC.Text = utcTime;
+                    txtLatitude.Text = latitude;
+                    txtLongitude.Text = longitude;
+                    txtPosition.Text = positionFix;
                     txtSettlite.Text = SatellitesUsed.ToString();
                     // prgSettlite.Maximum is 12. A Value outside 0..12 throws, and the exception
                     // ends RunMonitor through the catch in frmGPS_Activated.
