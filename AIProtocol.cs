@@ -117,10 +117,10 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Disables the alarm (@AADA); the alarm covers all channels, so p1 and channel are not
-        /// sent.
+        /// Disables the alarm (@AADA); the alarm covers all channels, so limitType and channel are
+        /// not sent.
         /// </summary>
-        public static short DisableAI_Alarm(CIO io, ref CmdDebug debug, short p1, short channel)
+        public static short DisableAI_Alarm(CIO io, ref CmdDebug debug, short limitType, short channel)
         {
             return Protocol.Exec(io, ref debug, "@" + Protocol.Addr(io) + "DA");
         }

@@ -11,7 +11,7 @@ namespace LANNOTRA
     public static class EventCenter
     {
         public delegate void ConfigEventHandler(int grade, string title, string message);
-        public delegate void ExceptionHandler(string exceptionSource, string msg);
+        public delegate void ExceptionHandler(string message, string title);
         public delegate void UpdatedIOHandler(CIO io);
         public delegate void AutoConfigHandler(short slot, AutoConfigStruct config);
         public delegate void ActivatedHandler(string id);

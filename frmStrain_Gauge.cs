@@ -626,7 +626,7 @@ namespace LANNOTRA
             CmdDebug cDebug = new CmdDebug("ReadDICnt_"+chIndex.ToString());
             if (!OfflineFlag)
             {
-                status =  DIOProtocol.ReadDICnt(gIO, ref cDebug,(int)chIndex, ref cnt);
+                status =  DIOProtocol.ReadDICnt(gIO, ref cDebug,chIndex, ref cnt);
             }
             return status; 
         }
@@ -637,7 +637,7 @@ namespace LANNOTRA
             CmdDebug cDebug = new CmdDebug("ClearDICnt_"+chIndex.ToString());
             if (!OfflineFlag)
             {
-                status = DIOProtocol.ClearDICnt(gIO, ref cDebug, (int)chIndex);               
+                status = DIOProtocol.ClearDICnt(gIO, ref cDebug, chIndex);               
             }
             return status;
         }
@@ -694,8 +694,8 @@ namespace LANNOTRA
                 po = powerONValue;
                 sa = safeValue;
             }
-            Protocol.toBinary((uint)po,gIO.module.doCh,powerOnBit);
-            Protocol.toBinary((uint)sa, gIO.module.doCh, safeBit);
+            Protocol.toBinary(po,gIO.module.doCh,powerOnBit);
+            Protocol.toBinary(sa, gIO.module.doCh, safeBit);
             return status;
         }
 
@@ -713,7 +713,7 @@ namespace LANNOTRA
                 if(doAlarmMap.alarmMode == (short)(Var.AlarmMode.DisableMode))
                 {
                     cDebug = new CmdDebug("DisableAI_Alarm");
-                    status = AIProtocol.DisableAI_Alarm(gIO, ref cDebug,(short)0, (short)(-1));
+                    status = AIProtocol.DisableAI_Alarm(gIO, ref cDebug,0, -1);
                 }
                 else
                 {
@@ -744,10 +744,10 @@ namespace LANNOTRA
             if (!OfflineFlag)
             {
                 status = AIProtocol.GetSimpleAI_AlarmStatus_DIO(gIO, ref cDebug, ref mode,ref doBit,ref diStatus);
-                if (status == 0)
+                if (status == Var.PASS)
                 {
                     doAlarmMap.alarmMode = mode;
-                    if (mode == 0)
+                    if (mode == (short)Var.AlarmMode.DisableMode)
                         doAlarmMap.isAlarmDO = false;
                     else
                         doAlarmMap.isAlarmDO = true;
@@ -771,13 +771,13 @@ namespace LANNOTRA
             {
                 cDebug = new CmdDebug("Get_Low_AlarmLimit");
                 status = AIProtocol.GetSimpleAI_AlarmLimit(gIO, ref cDebug, (short)(Var.AlarmLimit.LowAlarm), ref lowPoint);
-                if (status == 0)
+                if (status == Var.PASS)
                 {
                     doAlarmMap.loAlarmLimit = lowPoint;
                 }
                 cDebug = new CmdDebug("Get_High_AlarmLimit");
                 status = AIProtocol.GetSimpleAI_AlarmLimit(gIO, ref cDebug, (short)(Var.AlarmLimit.HighAlarm), ref highPoint);
-                if (status == 0)
+                if (status == Var.PASS)
                 {
                     doAlarmMap.hiAlarmLimit = highPoint;
                 }
@@ -821,10 +821,10 @@ namespace LANNOTRA
             {
                 cDebug = new CmdDebug("Clear_Low_AlarmLatch");
                 status = AIProtocol.ClearAI_AlarmLatch(gIO, ref cDebug, (short)(Var.AlarmLimit.LowAlarm)
-                    , (short)(-1));
+                    , -1);
                 cDebug = new CmdDebug("Clear_High_AlarmLatch");
                 status = AIProtocol.ClearAI_AlarmLatch(gIO, ref cDebug, (short)(Var.AlarmLimit.HighAlarm)
-                    , (short)(-1));
+                    , -1);
             }
             return status;
         }
@@ -845,7 +845,7 @@ namespace LANNOTRA
                 else
                 {
                     short dout = (short)(doAlarmMap.doBit[0] + doAlarmMap.doBit[1] * 2);
-                    ret = AIProtocol.SetAI_DOOutput(gIO, ref cDebug, (short)(-1), dout);
+                    ret = AIProtocol.SetAI_DOOutput(gIO, ref cDebug, -1, dout);
                 }
             }
             return ret;
@@ -969,7 +969,7 @@ namespace LANNOTRA
                         Thread.Sleep(5);
                         // Format 2 shows the raw word as four hex digits, followed by the scaled
                         // value in brackets.
-                        if (useDataFormat == 2)
+                        if (useDataFormat == (short)Var.DataFormat.Hex)
                         {
                             if (aiF >= 0)
                             {
@@ -1015,11 +1015,11 @@ namespace LANNOTRA
                                         || tt == 9
                                         || tt == 10)
                                     {
-                                        lbAI[ch].Text = String.Format("{0:00000} [+{1:00.0000}]",aiF, (float) (aiF / Var.gMEnginSize[tt]));
+                                        lbAI[ch].Text = String.Format("{0:00000} [+{1:00.0000}]",aiF, aiF / Var.gMEnginSize[tt]);
                                     }
                                     else
                                     {
-                                        lbAI[ch].Text = String.Format("{0:00000} [+{1:000.000}]",aiF, (float)(aiF / Var.gMEnginSize[tt]));
+                                        lbAI[ch].Text = String.Format("{0:00000} [+{1:000.000}]",aiF, aiF / Var.gMEnginSize[tt]);
                                     }
                                 }
                                 else
@@ -1046,11 +1046,11 @@ namespace LANNOTRA
                                         || tt == 9
                                         || tt == 10)
                                     {
-                                        lbAI[ch].Text = String.Format("{0:00000} [{1:00.0000}]", aiF, (float) (aiF / Var.gMEnginSize[tt]));
+                                        lbAI[ch].Text = String.Format("{0:00000} [{1:00.0000}]", aiF, aiF / Var.gMEnginSize[tt]);
                                     }
                                     else
                                     {
-                                        lbAI[ch].Text = String.Format("{0:00000} [{1:000.000}]", aiF, (float) (aiF / Var.gMEnginSize[tt]));
+                                        lbAI[ch].Text = String.Format("{0:00000} [{1:000.000}]", aiF, aiF / Var.gMEnginSize[tt]);
                                     }
                                 }
                                 else
@@ -1080,7 +1080,7 @@ namespace LANNOTRA
                     byte[] diStatus = new byte[2];
                     // The low two bits of the DI word are DI0 and DI1. For example, 2 means DI0 is
                     // off and DI1 is on.
-                    Protocol.toBinary((uint)diState,2, diStatus);
+                    Protocol.toBinary(diState,2, diStatus);
                     if (diStatus[0] == 0)
                     {
                         lbDIStatus0.ForeColor = Color.White;
@@ -1986,7 +1986,7 @@ namespace LANNOTRA
             // Reads the excitation output value into txtVO. Both excitation handlers call the
             // protocol without checking OfflineFlag.
             status = AOProtocol.Read_AO(gIO, ref cDebug, -1, 0, ref values, ref len);
-            if (status == 0)
+            if (status == Var.PASS)
             {
                 txtVO.Text = String.Format("{0:00.000}", values);
             }
