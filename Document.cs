@@ -885,7 +885,7 @@ namespace LANNOTRA
                 {
                     try
                     {
-                        // 0 means the port opened. A failed open closes the port and returns false
+                        // NoError means the port opened. A failed open closes the port and returns false
                         // before any slot is reported.
                         if (IOAPI.uart_Open(port, 115200, 8, 0, 1) == IOAPI.NoError)
                         {
